@@ -1,6 +1,6 @@
 namespace com.tools
 {
-	public class FileUitls : global::java.lang.Object
+	public partial class FileUitls : global::java.lang.Object
 	{
 		public FileUitls()
 		{

@@ -2,7 +2,7 @@ namespace com.tools
 {
 	using global::System;
 	
-	public class FileUitls : global::java.lang.Object
+	public partial class FileUitls : global::java.lang.Object
 	{
 		public static void CopyFile(string fileName, string newfilename)
 		{
@@ -29,10 +29,6 @@ namespace com.tools
 			// false instead of throwing on failure.
 			file.delete();
 			bufferedOutputStream.close();
-		}
-
-		public FileUitls()
-		{
 		}
 	}
 }

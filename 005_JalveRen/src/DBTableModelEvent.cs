@@ -1,5 +1,4 @@
 using System;
-using GARVOLIA.Model;
 
 namespace JalveRen
 {

@@ -182,7 +182,7 @@ namespace JalveRen
                     return placepointid;
                 }
                 DataCommand tm = (DataCommand)sr.commandAt(1);
-                GARVOLIA.Model.DBTableModel dbmodel = tm.getDbmodel();
+                DBTableModel dbmodel = tm.getDbmodel();
                 // No rows means the user has no store yet; the id stays empty and the next call
                 // asks again.
                 if (dbmodel.getRowCount() == 0) {
@@ -356,7 +356,7 @@ namespace JalveRen
                 if (b.StartsWith("+OK"))
                 {
                     DataCommand tm = (DataCommand)sr.commandAt(1);
-                    GARVOLIA.Model.DBTableModel dbmodel = tm.getDbmodel();
+                    DBTableModel dbmodel = tm.getDbmodel();
                     if (dbmodel.getRowCount() == 1) {
                         entryid = dbmodel.getItemValue(0, "entryid");
                         entryname = dbmodel.getItemValue(0, "entryname");
@@ -620,7 +620,7 @@ namespace JalveRen
                 return "";
             }
             RemotesqlHelper sh = new RemotesqlHelper();
-            GARVOLIA.Model.DBTableModel tm = null;
+            DBTableModel tm = null;
             try {
                 String sql = "select a.busno,a.orgname,a.ORGSHORTNAME,a.mdm_busno  from zx_busi_info_v a"
                         + " where a.compid=" + sqlText(entryid) + " and a.busno=" + sqlText(deptid);
