@@ -683,7 +683,7 @@ namespace Selvatec
                     {
                         if (detail1_tablecolumndisplayinfos[i].getEditcomptype().ToLower().Equals("combobox"))
                         {
-                            DataTable combodb = getComboxDb(detail1_tablecolumndisplayinfos[i].getColname());
+                            DataTable combodb = getComboxDb1(detail1_tablecolumndisplayinfos[i].getColname());
                             if (combodb != null)
                             {
                                 DataGridViewComboBoxColumn comboxColumn = new DataGridViewComboBoxColumn();
@@ -784,7 +784,7 @@ namespace Selvatec
                     {
                         if (detail2_tablecolumndisplayinfos[i].getEditcomptype().ToLower().Equals("combobox"))
                         {
-                            DataTable combodb = getComboxDb(detail2_tablecolumndisplayinfos[i].getColname());
+                            DataTable combodb = getComboxDb2(detail2_tablecolumndisplayinfos[i].getColname());
                             if (combodb != null)
                             {
                                 DataGridViewComboBoxColumn comboxColumn = new DataGridViewComboBoxColumn();

@@ -53,6 +53,18 @@ namespace Selvatec
             this.SearchResultPanel.Controls.Add(this.SearchResultBox);
         }
 
+        private Userruninfo userruninfo = ClientUserManager.getCurrentUser();
+
+        /// <summary>
+        /// Opens the main window for the user of a login reply; the user's accounting unit is read
+        /// before the window shows, so its title names the company.
+        /// </summary>
+        public MainForm(ParamCommand loginreply) : this()
+        {
+            RemoteConnector.setAuthstring(this.ReadUserinfo(loginreply).getAuthstring());
+            this.userruninfo.getEntryid();
+        }
+
         /// <summary>
         /// Paints a blue background for the selected row and white for all others, then draws the
         /// CbItem's Name vertically centred. Items that are not CbItem get only the background.
@@ -384,6 +396,7 @@ namespace Selvatec
             if (frmMessage.DialogResult != DialogResult.OK)
             {
                 e.Cancel = true;
+                return;
             }
             DefaultNPParam.stopPingThread();
             DefaultNPParam.logout();
