@@ -42,4 +42,12 @@ if ! busy 8088; then
   for i in $(seq 60); do busy 8088 && break; sleep 0.5; done
   busy 8088 || { echo "the server stand-in did not start, see ${NPSERVER_LOG:-/tmp/selvatec-npserver.log}" >&2; exit 1; }
 fi
-echo "PostgreSQL on 127.0.0.1:$port (database $db), server stand-in on 127.0.0.1:8088"
+# The printer's stand-in: a CUPS queue with the cups-pdf driver, the default printer; a print lands
+# as a PDF in ~/PDF of the user who printed.
+pgrep -x cupsd >/dev/null || cupsd
+for i in $(seq 20); do lpstat -r >/dev/null 2>&1 && break; sleep 0.5; done
+if ! lpstat -p PDF >/dev/null 2>&1; then
+  lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
+  lpadmin -d PDF
+fi
+echo "PostgreSQL on 127.0.0.1:$port (database $db), server stand-in on 127.0.0.1:8088, printer PDF"

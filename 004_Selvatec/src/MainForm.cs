@@ -53,8 +53,6 @@ namespace Selvatec
             this.SearchResultPanel.Controls.Add(this.SearchResultBox);
         }
 
-        private Userruninfo userruninfo = ClientUserManager.getCurrentUser();
-
         /// <summary>
         /// Opens the main window for the user of a login reply; the user's accounting unit is read
         /// before the window shows, so its title names the company.
@@ -848,7 +846,7 @@ namespace Selvatec
             }
         }
 
-        private Userruninfo userruninfo = new Userruninfo();
+        private Userruninfo userruninfo = ClientUserManager.getCurrentUser();
         private IList<ItemPanel> LeftBars = new List<ItemPanel>();
         private IList<Op> OpLsts = new List<Op>();
         private Panel SearchResultPanel;

@@ -1,7 +1,8 @@
 namespace RennoVel {
     public enum MyImageAlignment {
         Left = 1,
-        Right = 2
+        Right = 2,
+        MiddleRight = 3
     }
 
     /// <summary>
@@ -18,7 +19,9 @@ namespace RennoVel {
 
     public enum MyStyle {
         MyStyle1 = 1,
-        MyStyle2 = 2
+        MyStyle2 = 2,
+        Vertical = 3,
+        DropDown = 4
     }
 
     /// <summary>
