@@ -95,3 +95,10 @@ insert into zx_sale_pay_v values
   (2, 2, '2', 40.00, '2024-03-02 15:41:00'),
   (3, 2, '3', 12.70, '2024-03-02 15:42:00'),
   (4, 3, '1', 7.00, '2024-03-03 09:06:00');
+
+-- FrmQuery's 存在于/不存在于 leave numbers in the list bare, which Oracle compares with a text
+-- column through the column's number value (goodstype in (1,2)); these operators do the same here.
+create function ora_eq(text, numeric) returns boolean language sql immutable as 'select $1::numeric = $2';
+create function ora_ne(text, numeric) returns boolean language sql immutable as 'select $1::numeric <> $2';
+create operator = (leftarg = text, rightarg = numeric, function = ora_eq);
+create operator <> (leftarg = text, rightarg = numeric, function = ora_ne);

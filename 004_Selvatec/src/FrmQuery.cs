@@ -502,7 +502,9 @@ namespace Selvatec
 				dgvQueryItem.Rows[rowIndex].Cells["OPERATION0"].Value = "范围介于";
 			}
 			// Dates are written as yyyy-MM-dd text. GetWhere later wraps this text in date'...'
-			// for columns of type "date".
+			// for columns of type "date". The cell's editor (EditOnEnter) is closed first, or Mono
+			// writes its old text back over the date when the current cell moves.
+			dgvQueryItem.EndEdit();
 			dgvQueryItem.CurrentCell.Value = ((MyDateTimePicker)sender).CurrentTime.ToString("yyyy-MM-dd");
 			// Moving the current cell to column 0 and back makes the grid commit the value just
 			// written. It also raises CurrentCellChanged again, which lays out the overlay editors
@@ -952,8 +954,8 @@ namespace Selvatec
 		}
 
 		/// <summary>
-		/// Removes the current condition through the bound grid, which also removes the row from
-		/// _querydt.
+		/// Removes the current condition from _querydt, and the bound grid drops its row with it
+		/// (Mono's grid does not pass a removal of its own rows on to the table).
 		/// </summary>
 		private void btnDel_Click(object sender, EventArgs e)
 		{
@@ -962,7 +964,7 @@ namespace Selvatec
 				int currentCell = dgvQueryItem.CurrentRow.Index;
 				if (currentCell >= 0)
 				{
-					dgvQueryItem.Rows.RemoveAt(currentCell);
+					_querydt.Rows.RemoveAt(currentCell);
 				}
 				dgvQueryItem.Columns["_IDX"].HeaderText = _querydt.Rows.Count.ToString();
 			}
@@ -975,7 +977,7 @@ namespace Selvatec
 				// Deletes from the end so the remaining indexes stay valid as rows go.
 				for (int num = dgvQueryItem.Rows.Count - 1; num >= 0; num--)
 				{
-					dgvQueryItem.Rows.RemoveAt(num);
+					_querydt.Rows.RemoveAt(num);
 				}
 				dgvQueryItem.Columns["_IDX"].HeaderText = _querydt.Rows.Count.ToString();
 			}
@@ -1016,7 +1018,7 @@ namespace Selvatec
 				int currentCell = dgvQueryItem.CurrentRow.Index;
 				if (currentCell >= 0)
 				{
-					dgvQueryItem.Rows.RemoveAt(currentCell);
+					_querydt.Rows.RemoveAt(currentCell);
 				}
 				dgvQueryItem.Columns["_IDX"].HeaderText = _querydt.Rows.Count.ToString();
 			}

@@ -107,6 +107,7 @@ namespace Selvatec
             this.Cursor = Cursors.WaitCursor;
 			this.myOutlookBar1.Clear();
             this.LeftBars.Clear();
+            this.OpLsts.Clear();
             this.lbStatus.Text = "正在加载功能模块列表...";
             Application.DoEvents();
             RemotesqlHelper sQLHelper = new RemotesqlHelper();
