@@ -127,6 +127,32 @@ namespace Selvatec.Tests
         }
 
         [Fact]
+        public void Stegeneral_ListConditionPicksTheRuleValueFromItsDropdown()
+        {
+            MainForm main = Gui.Login();
+            try
+            {
+                COpForm form = Open(main, "92001");
+                FrmQuery q = Query(main);
+                DataGridViewRow row = Add(q, "商品类别", "等于");
+                row.DataGridView.CurrentCell = row.Cells["VALUES1"];
+                Application.DoEvents();
+                ComboBox list = row.DataGridView.Controls.OfType<ComboBox>().Single(c => c.Visible);
+                Assert.Equal(new[] { "食品", "日用品", "饮料" }, list.Items.Cast<object>().Select(list.GetItemText));
+                list.SelectedIndex = 2;
+                row.DataGridView.CurrentCell = row.Cells["TITLE"];
+                Application.DoEvents();
+                Assert.Equal("3", row.Cells["VALUES1"].Value);
+                Click(q, "btnOk");
+                Assert.Equal(new[] { "矿泉水", "绿茶" }, Column(form, "master_dgv", "goodsname"));
+            }
+            finally
+            {
+                Gui.Close(main);
+            }
+        }
+
+        [Fact]
         public void Mmdegeneral_SelectingAMasterRowFillsBothDetailsByTheirFk()
         {
             MainForm main = Gui.Login();

@@ -456,14 +456,16 @@ namespace Selvatec
 					{
 						// The combo box lives on the grid and is shown over a value cell only when
 						// that cell becomes current. It reads the CBNAME and CBVALUE columns.
+						// It is added to the grid before its DataSource is set: Mono binds the list only
+						// when the box already has the grid's BindingContext, else it stays empty.
 						ComboBox comboBox = new ComboBox();
+						dgvQueryItem.Controls.Add(comboBox);
 						comboBox.DataSource = comboxDb;
 						comboBox.DisplayMember = "CBNAME";
 						comboBox.ValueMember = "CBVALUE";
 						comboBox.FlatStyle = FlatStyle.Flat;
 						comboBox.Visible = false;
 						comboBox.SelectedIndexChanged += cb_SelectedIndexChanged;
-						dgvQueryItem.Controls.Add(comboBox);
 						// Keys are lower-cased column names. A second editor for the same name,
 						// such as a column that is both a combobox and a date, makes
 						// Dictionary.Add throw.
@@ -516,6 +518,8 @@ namespace Selvatec
 
 		private void cb_SelectedIndexChanged(object sender, EventArgs e)
 		{
+			// As for dates, the cell's editor is closed first, or Mono writes its old text back.
+			dgvQueryItem.EndEdit();
 			dgvQueryItem.CurrentCell.Value = ((ComboBox)sender).SelectedValue;
 		}
 
