@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using NPOI.XSSF.UserModel;
 using Xunit;
+using static Selvatec.Tests.Gui;
 
 namespace Selvatec.Tests
 {
@@ -19,18 +20,10 @@ namespace Selvatec.Tests
     {
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
 
-        static void Click(Control parent, string name)
-        {
-            typeof(Control).GetMethod("OnClick", Any).Invoke(parent.Controls.Find(name, true)[0], new object[] { EventArgs.Empty });
-            Application.DoEvents();
-        }
-
         /// <summary>Opens 92014 as its side-menu item does; returns its master grid.</summary>
         static DataGridView Open(MainForm main)
         {
-            typeof(MainForm).GetMethod("OpenOpid", Any).Invoke(main, new object[] { "92014" });
-            Application.DoEvents();
-            return (DataGridView)main.getActiveForm().Controls.Find("master_dgv", true)[0];
+            return Find<DataGridView>(Gui.Open(main, "92014"), "master_dgv");
         }
 
         static void QueryAll(MainForm main)

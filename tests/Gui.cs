@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using JalveRen;
 using Selvatec;
@@ -11,6 +12,33 @@ namespace Selvatec.Tests
     /// </summary>
     static class Gui
     {
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>Raises a control's event through its own On... handler, as a user's action does.</summary>
+        public static void Raise(Control c, string method, EventArgs e = null)
+        {
+            typeof(Control).GetMethod(method, Any).Invoke(c, new object[] { e ?? EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        public static void Click(Control parent, string name)
+        {
+            Raise(Find<Control>(parent, name), "OnClick");
+        }
+
+        /// <summary>Opens a module as a click on its side-menu item does, and returns its form.</summary>
+        public static COpForm Open(MainForm main, string opid)
+        {
+            typeof(MainForm).GetMethod("OpenOpid", Any).Invoke(main, new object[] { opid });
+            Application.DoEvents();
+            return main.getActiveForm();
+        }
+
         /// <summary>
         /// Runs show(); when a FrmMessage or FrmInfoMessage appears, records the texts it shows and clicks the
         /// button with that caption (or closes it when there is none). texts is null when no dialog appeared.

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using JalveRen;
 using RennoVel;
 using Xunit;
+using static Selvatec.Tests.Gui;
 
 namespace Selvatec.Tests
 {
@@ -22,20 +23,9 @@ namespace Selvatec.Tests
         static readonly string[] Toolbar = { "btnAdd", "btnEdit", "btnDel", "btnAddDtl", "btnDelDtl", "btnSave", "btnCancel", "btnSearch",
             "btnPrintview", "btnPrint", "btnSaveTo", "btnCheck", "btnRecheck", "btnFirst", "btnLastLine", "btnNextLine", "btnEnd" };
 
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
         static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, Any).GetValue(o);
-        }
-
-        static void Raise(Control c, string method)
-        {
-            typeof(Control).GetMethod(method, Any).Invoke(c, new object[] { EventArgs.Empty });
-            Application.DoEvents();
         }
 
         static List<ItemPanel> Groups(MainForm main)

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using JalveRen;
 using RennoVel;
 using Xunit;
+using static Selvatec.Tests.Gui;
 
 namespace Selvatec.Tests
 {
@@ -16,30 +17,6 @@ namespace Selvatec.Tests
     public class QueryTests
     {
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
-
-        static void Raise(Control c, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, Any).Invoke(c, new object[] { e });
-            Application.DoEvents();
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        static void Click(Control parent, string name)
-        {
-            Raise(Find<Control>(parent, name), "OnClick", EventArgs.Empty);
-        }
-
-        /// <summary>Opens the module as a click on its side-menu item does, and returns its form.</summary>
-        static COpForm Open(MainForm main, string opid)
-        {
-            typeof(MainForm).GetMethod("OpenOpid", Any).Invoke(main, new object[] { opid });
-            Application.DoEvents();
-            return main.getActiveForm();
-        }
 
         /// <summary>Clicks 查询 on the toolbar and returns the query window it shows.</summary>
         static FrmQuery Query(MainForm main)
