@@ -39,6 +39,12 @@ namespace Selvatec.Tests
             Assert.Equal(data, File.ReadAllBytes(src + ".tmp"));
             Assert.False(File.Exists(src));
             File.Delete(src + ".tmp");
+            // The one-argument form inflates the file in its own place.
+            WriteZlibFile(src);
+            FileUitls.CopyFile(src);
+            Assert.Equal(data, File.ReadAllBytes(src));
+            Assert.False(File.Exists(src + ".tmp"));
+            File.Delete(src);
         }
     }
 }

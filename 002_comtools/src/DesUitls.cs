@@ -100,7 +100,7 @@ namespace com.tools
                 javax.crypto.Cipher cipher = javax.crypto.Cipher.getInstance("DES");
                 cipher.init(javax.crypto.Cipher.DECRYPT_MODE, keySpec);
                 byte[] decrypted = cipher.doFinal(bytes);
-                return java.lang.String.newhelper(decrypted);
+                return java.lang.String.newhelper(decrypted, "GBK");
             }
             catch (java.lang.Exception ex)
             {

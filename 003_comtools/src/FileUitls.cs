@@ -13,22 +13,26 @@ namespace com.tools
 			global::java.io.BufferedOutputStream bufferedOutputStream = new global::java.io.BufferedOutputStream(new global::java.io.FileOutputStream(newfilename));
 			byte[] buffer = new byte[1024];
 			int num;
-			while (true)
+			try
 			{
-				num = bufferedInputStream.read(buffer);
-				// read returns -1 only at end of stream, so a zero-length result keeps looping.
-				if (num == -1)
+				while (true)
 				{
-					break;
+					num = bufferedInputStream.read(buffer);
+					// read returns -1 only at end of stream, so a zero-length result keeps looping.
+					if (num == -1)
+					{
+						break;
+					}
+					bufferedOutputStream.write(buffer, 0, num);
 				}
-				bufferedOutputStream.write(buffer, 0, num);
 			}
-			bufferedInputStream.close();
-			// The source is deleted before the output is closed, so data still buffered in the
-			// output may not be flushed yet when the original is gone; java.io.File.delete returns
-			// false instead of throwing on failure.
+			finally
+			{
+				bufferedInputStream.close();
+				bufferedOutputStream.close();
+			}
+			// java.io.File.delete returns false instead of throwing on failure.
 			file.delete();
-			bufferedOutputStream.close();
 		}
 	}
 }

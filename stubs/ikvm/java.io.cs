@@ -31,6 +31,19 @@ namespace java.io
                 return false;
             }
         }
+
+        public bool renameTo(File dest)
+        {
+            try
+            {
+                System.IO.File.Move(path, dest.path);
+                return true;
+            }
+            catch (System.Exception)
+            {
+                return false;
+            }
+        }
     }
 
     public class InputStream : lang.Object

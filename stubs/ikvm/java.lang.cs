@@ -46,17 +46,19 @@ namespace java.lang
 
         public static byte[] instancehelper_getBytes(string s) => DefaultCharset.GetBytes(s);
 
-        public static byte[] instancehelper_getBytes(string s, string charsetName)
-        {
-            Encoding encoding;
-            try { encoding = Encoding.GetEncoding(charsetName); }
-            catch (System.ArgumentException ex) { throw new io.UnsupportedEncodingException(charsetName, ex); }
-            return encoding.GetBytes(s);
-        }
+        public static byte[] instancehelper_getBytes(string s, string charsetName) => Charset(charsetName).GetBytes(s);
 
         public static string newhelper(string s) => new string(s.ToCharArray());
 
         public static string newhelper(byte[] bytes) => DefaultCharset.GetString(bytes);
+
+        public static string newhelper(byte[] bytes, string charsetName) => Charset(charsetName).GetString(bytes);
+
+        private static Encoding Charset(string charsetName)
+        {
+            try { return Encoding.GetEncoding(charsetName); }
+            catch (System.ArgumentException ex) { throw new io.UnsupportedEncodingException(charsetName, ex); }
+        }
     }
 
     public sealed class StringBuffer
