@@ -123,6 +123,7 @@ namespace Selvatec.Tests
             resp.addCommand(param);
             resp.addCommand(GoodsData());
             resp.addCommand(new BinfileCommand(Bytes(), 0, 300));
+            resp.addCommand(new ResultCommand(ResultCommand.RESULT_FAILURE, "保存失败"));
 
             var got = new ServerResponse();
             got.readData(OverTheWire(resp.writeData));
@@ -132,6 +133,45 @@ namespace Selvatec.Tests
             Assert.Equal("300", ((ParamCommand)got.commandAt(1)).getValue("length"));
             AssertGoods(((DataCommand)got.commandAt(2)).getDbmodel());
             Assert.Equal(Bytes(), ((BinfileCommand)got.commandAt(3)).getBindata());
+            var result = (ResultCommand)got.commandAt(4);
+            Assert.Equal(ResultCommand.RESULT_FAILURE, result.Result);
+            Assert.Equal("保存失败", result.Message);
+        }
+
+        [Fact]
+        public void RecordTrunkKeepsFieldsLongerThan32767GbkBytes()
+        {
+            string longtext = new string('a', 40000), longgbk = new string('药', 20000);
+            var rec = new RecordTrunk(new List<string> { longtext, "next" });
+            rec.setRecordtrunkversion(30000);
+            var body = new MemoryStream();
+            rec.writeData(body);
+            body.Position = 0;
+            RecordTrunk got = RecordTrunk.readData(body);
+            Assert.Equal(longtext, got.get(0));
+            Assert.Equal("next", got.get(1));
+
+            got.setdbValueAt(0, longgbk);
+            Assert.Equal(longgbk, got.getdbValueAt(0));
+            Assert.Equal("next", got.getdbValueAt(1));
+        }
+
+        [Fact]
+        public void TripleDesDecodesToThePlainBytes()
+        {
+            byte[] key = new byte[24], plain = System.Text.Encoding.GetEncoding("gbk").GetBytes("明文abc");
+            for (int i = 0; i < key.Length; i++) key[i] = (byte)(i * 7 + 1);
+            byte[] cipher = StringUtil.Des3EncodeECB(key, new byte[8], plain);
+            Assert.Equal(plain, StringUtil.Des3DecodeECB(key, new byte[8], cipher));
+        }
+
+        [Fact]
+        public void ConnectpoolWithMoreWorkersThrowsTheWorkersError()
+        {
+            var pool = new RemoteConnectpool("http://127.0.0.1:1/npserver/clientrequest.do", new ClientRequest("ping"));
+            pool.Timeout = 200;
+            pool.MAXWORKER = 4;
+            Assert.IsAssignableFrom<System.Net.WebException>(Record.Exception(() => pool.doSend()));
         }
 
         [Fact]

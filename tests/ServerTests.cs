@@ -94,6 +94,26 @@ namespace Selvatec.Tests
             Assert.Contains("no_such_view", helper.getLasterror());
         }
 
+        private class StopOnDownload : ILargequerycallback
+        {
+            public LargeselectHelper Helper;
+            public void message(string message) { if (message.StartsWith("已下载")) Helper.stopQuery(); }
+            public void finished() { }
+        }
+
+        [Fact]
+        public void LargeselectHelper_CancelledDownloadLeavesNoDataFile()
+        {
+            DefaultNPParam.guidpath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(DefaultNPParam.guidpath);
+            LargeselectHelper helper = new LargeselectHelper();
+            helper.setCallback(new StopOnDownload { Helper = helper });
+            Assert.Null(helper.doSelect("select md5(g::text) from generate_series(1,20000) g"));
+            Assert.Equal("用户中止", helper.getLasterror());
+            Assert.Empty(Directory.GetFiles(DefaultNPParam.guidpath));
+            Directory.Delete(DefaultNPParam.guidpath);
+        }
+
         [Fact]
         public void Login_AnswersTheUserAndTheSessionUntilLogout()
         {

@@ -25,7 +25,6 @@ namespace JalveRen
         /// </summary>
         public void run()
         {
-            tfstop = false;
             if (_model.getRetrievelistener() != null)
             {
                 _model.getRetrievelistener().retrieveStart(_model);
@@ -36,7 +35,7 @@ namespace JalveRen
 
         /// <summary>
         /// Sets the stop flag and asks the helper to stop; before start_select creates the helper
-        /// only the flag changes.
+        /// only the flag changes, and start_select then ends as the helper's stop does.
         /// </summary>
         public void run_stop()
         {
@@ -55,6 +54,10 @@ namespace JalveRen
             largeselectHelper.setBinddbmodel(_model);
             try
             {
+                if (tfstop)
+                {
+                    throw new Exception("用户中止");
+                }
                 largeselectHelper.doSelect(_model.getSqlText(),0, _model.getMaxRowCount());
               
               

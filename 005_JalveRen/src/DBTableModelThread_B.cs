@@ -56,13 +56,15 @@ namespace JalveRen
                         }
                         catch (Exception e)
                         {
-                            Console.WriteLine("传送错误",e);
+                            Console.WriteLine("传送错误{0}",e);
                             errmsg=e.Message;
                             retrytimer++;
                             if (e.Message.StartsWith("服务器返回"))
                             {
-                                // Unlike the other calls, the listener is not null-checked here.
-                                _model.getRetrievelistener().retrieveError(_model, errmsg);
+                                if (_model.getRetrievelistener() != null)
+                                {
+                                    _model.getRetrievelistener().retrieveError(_model, errmsg);
+                                }
                                 return;
                             }
                         }
@@ -97,7 +99,7 @@ namespace JalveRen
             }
             catch (Exception e)
             {
-                Console.WriteLine("查询错",e);
+                Console.WriteLine("查询错{0}",e);
             }
 
         }

@@ -121,6 +121,7 @@ namespace JalveRen
 			requestcommand1.addParam("startrow", startrow.ToString());
 			requestcommand1.addParam("maxrowcount", maxrowcount.ToString());
 			requestcommand1.addParam("connectpoolname", _connectpoolname);
+			string filepath = null;
 			try
 			{
 				ServerResponse response = SendHelper.sendRequest(request);
@@ -136,7 +137,7 @@ namespace JalveRen
 				_jobid = returncommand1.getValue("jobid");
 				// Every query writes to its own new file, so concurrent helpers never append to
 				// each other's data.
-				string filepath = DefaultNPParam.guidpath + "\\" + System.Guid.NewGuid().ToString() + ".dat";
+				filepath = DefaultNPParam.guidpath + "\\" + System.Guid.NewGuid().ToString() + ".dat";
 				System.IO.FileStream @out = null;
 				long recvlength = 0;
 				string preMessage = "";
@@ -174,6 +175,7 @@ namespace JalveRen
 						catch (Exception ex)
 						{
 							System.Console.WriteLine(ex);
+							throw;
 						}
 						finally
 						{
@@ -211,7 +213,6 @@ namespace JalveRen
 					// startpos is the byte count received so far, so every poll asks only for data
 					// past what is already in the file.
 					query_param1.addParam("startpos", recvlength.ToString());
-					request.addCommand(query_param1);
 					response = SendHelper.sendRequest(request);
 					if (!response.getCommand().StartsWith("+OK"))
 					{
@@ -233,16 +234,13 @@ namespace JalveRen
 					// With a bound model the data is imported straight into it, and _resultmodel
 					// stays unchanged.
 					_model.importDownloadfile(filepath, _callbak);
-					System.IO.File.Delete(filepath);
-					System.IO.File.Delete(filepath + ".tmp");
 					return _model;
 				}
 				else
 				{
 					try
 					{
-						// Loads from a copy, and both files are deleted in the finally block
-						// whether or not the load succeeds.
+						// Loads from a copy, which is closed whether or not the load succeeds.
 						com.tools.FileUitls.CopyFile(filepath,filepath + ".tmp");
 						@out = new System.IO.FileStream(filepath + ".tmp", System.IO.FileMode.Open);
 						_resultmodel = LoadDataFromStream(@out);
@@ -260,8 +258,6 @@ namespace JalveRen
 						{
 							@out.Close();
 						}
-						System.IO.File.Delete(filepath);
-						System.IO.File.Delete(filepath + ".tmp");
 					}
 				}
 			}
@@ -272,6 +268,12 @@ namespace JalveRen
 			}
 			finally
 			{
+				// The data file and its inflated copy go however the query ended.
+				if (filepath != null)
+				{
+					System.IO.File.Delete(filepath);
+					System.IO.File.Delete(filepath + ".tmp");
+				}
 				if (_callbak != null)
 				{
 					System.Console.WriteLine("begin call finished()");

@@ -58,7 +58,7 @@ namespace JalveRen
 		/// 体会这个结构也是一个创新，为了提高速度，减少大量的临时new出来的byte[]和str。<br/>
 		/// 这样就sizeof(int)个字节了，可以比较大小等等。<br/>
 		/// </summary>
-		private short[] dbbufferlens = null;
+		private int[] dbbufferlens = null;
 
 		/// <summary>
 		/// <c>dbstatus</c> 数据库状态：0-未修改 1-新记录 2-已改变的记录 <br/>
@@ -123,7 +123,7 @@ namespace JalveRen
 		{
 			// The base list is never filled; size() and get() go through the buffers.
 			this.Capacity = 0;
-			this.dbbufferlens = new short[fieldcount];
+			this.dbbufferlens = new int[fieldcount];
 			this.dbbuffer = new byte[0];
 		}
 
@@ -135,13 +135,13 @@ namespace JalveRen
 		{
 			this.Capacity = 0;
 			int fieldcount = @params.Count;
-			this.dbbufferlens = new short[fieldcount];
+			this.dbbufferlens = new int[fieldcount];
 			byte[][] bbuffer = new byte[fieldcount][];
 
 			int len = 0;
 			for (int i = 0; i < @params.Count; i++)
 			{
-				string o = @params[i];
+				string o = @params[i] ?? "";
 				try
 				{
 					bbuffer[i] = System.Text.Encoding.GetEncoding("gbk").GetBytes(o);
@@ -158,9 +158,7 @@ namespace JalveRen
 			for (int j = 0; j < @params.Count; j++)
 			{
 				int l = bbuffer[j].Length;
-				// A field longer than 32767 GBK bytes wraps to a negative length and breaks the
-				// offsets of the fields after it.
-				this.dbbufferlens[j] = (short)l;
+				this.dbbufferlens[j] = l;
                 Array.Copy(bbuffer[j], 0, this.dbbuffer, point, l);
 				point += l;
 			}
@@ -229,7 +227,7 @@ namespace JalveRen
             }
             else
             {
-                short[] ntempbufferlens = new short[this.dbbufferlens.Length];
+                int[] ntempbufferlens = new int[this.dbbufferlens.Length];
                 byte[] ntempbuffer = new byte[0];
                 for (int i = 0; i < this.dbbufferlens.Length; i++)
                 {
@@ -323,7 +321,7 @@ namespace JalveRen
                 }
                 for (int i = 0; i < fieldcount; i++)
                 {
-                    recordtrunkOut.dbbufferlens[i] = (short)CommandFactory.readShort(@in);
+                    recordtrunkOut.dbbufferlens[i] = CommandFactory.readShort(@in);
                 }
                 int len = CommandFactory.readShort(@in);
                 recordtrunkOut.dbbuffer = new byte[len];
@@ -351,14 +349,14 @@ namespace JalveRen
                 }
                 recordtrunkOut = new RecordTrunk(n);
                 recordtrunkOut.recordtrunkversion = 0;
-                short[] ntempbufferlens = new short[n];
+                int[] ntempbufferlens = new int[n];
                 for (int i = 0; i < n; i++)
                 {
                     ntempbufferlens[i] = cover_d(CommandFactory.readShort(@in));
                 }
                 for (int i = 0; i < n; i++)
                 {
-                    recordtrunkOut.dbbufferlens[i] = (short)CommandFactory.readShort(@in);
+                    recordtrunkOut.dbbufferlens[i] = CommandFactory.readShort(@in);
                 }
                 int lens3 = CommandFactory.readShort(@in);
                 byte[] ntempbuffer = new byte[lens3];
@@ -449,9 +447,9 @@ namespace JalveRen
         }
 
 		/// <summary>
-		/// Widens the short to an int holding both the low and the high byte.
+		/// Keeps the low and the high byte of the length, as cover_d reads them back.
 		/// </summary>
-		private static int cover_d1(short n)
+		private static int cover_d1(int n)
 		{
 			return (n & 0xff) | (((int)n) & 0xff00); //高位补位
 		}
@@ -480,10 +478,10 @@ namespace JalveRen
         /// Sum of the positive lengths only; negative lengths stand for unread fields that take no
         /// bytes.
         /// </summary>
-        private int get_lens(short[] array)
+        private int get_lens(int[] array)
         {
             int r = 0;
-            foreach (short x in array)
+            foreach (int x in array)
             {
                 if (x > 0)
                 {
@@ -495,7 +493,7 @@ namespace JalveRen
         /// <summary>
         /// Null when the index is past the last field or the bytes cannot be decoded.
         /// </summary>
-        private string get_byteval_from_d(byte[] array, short[] array2, int n)
+        private string get_byteval_from_d(byte[] array, int[] array2, int n)
 		{
             Arrayposlen apl = get_location(array2, n);
             if (apl.startindex < 0)
@@ -515,7 +513,7 @@ namespace JalveRen
         /// Start is the sum of the positive lengths before n; for lengths {3,-1,2} and n=2 the
         /// start is 3 and the length 2. Past the end both are -1.
         /// </summary>
-        private Arrayposlen get_location(short[] array, int n)
+        private Arrayposlen get_location(int[] array, int n)
         {
             Arrayposlen r = new Arrayposlen();
             if (n > array.Length - 1)
@@ -545,7 +543,7 @@ namespace JalveRen
         /// Puts s in place of field n and returns a new buffer; the length array is changed in
         /// place.
         /// </summary>
-        private byte[] set_new_d(byte[] array, short[] array2, int n, string s)
+        private byte[] set_new_d(byte[] array, int[] array2, int n, string s)
         {
             Arrayposlen apl = get_location(array2, n);
             int start;
@@ -571,7 +569,7 @@ namespace JalveRen
                 }
             }
             byte[] valarray = get_byte(s);
-            array2[n] = (short)valarray.Length;
+            array2[n] = valarray.Length;
             byte[] result = new byte[start + valarray.Length + lend];
             int point = 0;
             if (start > 0)

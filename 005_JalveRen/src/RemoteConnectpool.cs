@@ -122,7 +122,15 @@ namespace JalveRen
         public int MAXWORKER
         {
             get { return workcount; }
-            set { workcount = value; }
+            set
+            {
+                Array.Resize(ref sendworkers, value);
+                for (int i = workcount; i < value; i++)
+                {
+                    sendworkers[i] = new Sendworker(i, url, clientRequest, StatusLock, this);
+                }
+                workcount = value;
+            }
         }
         public int Maxloopcount
         {

@@ -47,7 +47,7 @@ namespace JalveRen
             {
                 remconn = new RemoteConnector();
             }
-            ServerResponse serverresp = SendHelper.sendRequest(clientrequest);
+            ServerResponse serverresp = remconn.submitRequest(DefaultNPParam.defaultappsvrurl, clientrequest);
             if (serverresp.getCommandcount() == 0)
             {
                 throw new System.Exception("无返回命令");

@@ -31,6 +31,7 @@ namespace JalveRen
         }
         public ResultCommand(int result, String message)
         {
+            commandhead.commandtype = "result";
             this.result = result;
             this.msg = message;
         }

@@ -200,8 +200,8 @@ namespace JalveRen
                 DefaultNPParam.lastrecvsvrresptime = DateTimeHelperClass.CurrentUnixTimeMillis();
                 DefaultNPParam.online = true;
 
-                inflatSize = (inflatSize + (int)size);
-                retrievedSize = (retrievedSize + (int)respstreamnew.Length);
+                inflatSize = (inflatSize + (int)respstreamnew.Length);
+                retrievedSize = (retrievedSize + (int)size);
 
                 respcount.incrementAndGet();
                 respsize.AddAndGet(size);
@@ -218,7 +218,7 @@ namespace JalveRen
             }
             catch (Exception ex)
             {
-                Console.WriteLine("上行请求出错了：", ex.Message);
+                Console.WriteLine("上行请求出错了：{0}", ex.Message);
                 throw ex;
             }
             finally

@@ -186,9 +186,9 @@ namespace JalveRen
                 tdsp.Mode = CipherMode.ECB;
                 tdsp.Padding = PaddingMode.PKCS7;
                 CryptoStream cs = new CryptoStream(ms, tdsp.CreateDecryptor(key, iv), CryptoStreamMode.Read);
-                byte[] result = new byte[data.Length];
-                cs.Read(result, 0, result.Length);
-                return result;
+                MemoryStream result = new MemoryStream();
+                cs.CopyTo(result);
+                return result.ToArray();
             }
             catch (CryptographicException e)
             {

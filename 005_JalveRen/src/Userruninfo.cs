@@ -237,7 +237,9 @@ namespace JalveRen
             try {
                 ServerResponse sr = SendHelper.sendRequest(cr);
                 string b = sr.getCommand();
-                b.StartsWith("+OK");
+                if (!b.StartsWith("+OK")) {
+                    System.Console.WriteLine(b);
+                }
             }
             catch (Exception e) {
                System.Console.WriteLine(e.Message);

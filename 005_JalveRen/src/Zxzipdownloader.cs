@@ -54,7 +54,11 @@ namespace JalveRen
             {
                 lock (g)
                 {
-                    Monitor.Wait(g, sleeptime);
+                    // A worker that ended before this lock was taken has already pulsed.
+                    if (worker.getDownStatus() == 0)
+                    {
+                        Monitor.Wait(g, sleeptime);
+                    }
                     int rs = worker.getDownStatus();
                     if (rs == 1)
                     {
