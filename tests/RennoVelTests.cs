@@ -93,6 +93,42 @@ namespace Selvatec.Tests
             Assert.Equal(2, tabs.Count());
         }
 
+        // Many module tabs in a narrow strip: the right arrow stops at the last tab; a tab closed behind the active one leaves it active.
+        [Fact]
+        public void Tabs_ScrollRightStopsAtEndAndCloseBehindKeepsActive()
+        {
+            using (var form = new Form { ShowInTaskbar = false })
+            {
+                var tabs = new MyTabs { Size = new Size(300, 31), Alignment = MyTabButtonAlignment.Top };
+                form.Controls.Add(tabs);
+                form.Show();
+                var buttons = new List<MyTabButton>();
+                for (int i = 0; i < 8; i++)
+                {
+                    var b = new MyTabButton { Opid = "9200" + i, ShowCloseBtn = true, Caption = "模块9200" + i, TextFont = new Font("微软雅黑", 9.75f) };
+                    tabs.AddTab(b, new Panel());
+                    buttons.Add(b);
+                }
+                Panel strip = (Panel)buttons[0].Parent;
+                Assert.True(strip.Width > 400);
+                tabs.Width = 320;
+                Panel right = tabs.Controls.OfType<Panel>().Single(p => p != strip && p.Left > 0);
+                Assert.True(right.Visible);
+                int end = strip.Left;
+                Raise(right, "OnClick", EventArgs.Empty);
+                Raise(right, "OnClick", EventArgs.Empty);
+                Assert.Equal(end, strip.Left);
+                Assert.False(right.Visible);
+
+                tabs.SetActiveTab(7);
+                EventHandler close = (EventHandler)typeof(MyTabButton).GetField("CloseBtnClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(buttons[2]);
+                close(buttons[2], EventArgs.Empty);
+                Assert.Equal(7, tabs.Count());
+                Assert.Same(buttons[7], tabs.GetActiveTab());
+                Assert.Equal(new[] { buttons[7] }, tabs.GetTabs().Where(b => b.Actived));
+            }
+        }
+
         // As MainForm's search box: typing raises MyTextChanged; clearing it with the handler detached does not.
         [Fact]
         public void FlatTextBox_RaisesMyTextChanged()

@@ -262,9 +262,9 @@ namespace RennoVel {
                 // strip of 500 gives -200, the position where the last tab meets the right edge.
                 int rightX = this.Width - _mainPanel.Width;
                 // Each click scrolls the strip toward its end by at most 80 pixels, one pixel at a
-                // time, and stops exactly at rightX.
+                // time, and stops at rightX, or where it is when it already lies past rightX.
                 for (int i = 1; i <= 80; i++) {
-                    if (_mainPanel.Location.X == rightX) {
+                    if (_mainPanel.Location.X <= rightX) {
                         break;
                     } else {
                         _mainPanel.Location = new Point(_mainPanel.Location.X - 1, 0);
@@ -275,7 +275,7 @@ namespace RennoVel {
                 }
 
                 // When the end is reached, only the back arrow remains.
-                if (_mainPanel.Location.X == rightX) {
+                if (_mainPanel.Location.X <= rightX) {
                     _leftPanel.Visible = true;
                     _leftPanel.BringToFront();
                     _rightPanel.Visible = false;
@@ -286,7 +286,7 @@ namespace RennoVel {
                 // overflow vertically.
                 int bottomY = this.Height - _mainPanel.Height;
                 for (int i = 1; i <= 80; i++) {
-                    if (_mainPanel.Location.Y == bottomY) {
+                    if (_mainPanel.Location.Y <= bottomY) {
                         break;
                     } else {
                         _mainPanel.Location = new Point(0, _mainPanel.Location.Y - 1);
@@ -296,7 +296,7 @@ namespace RennoVel {
                     }
                 }
 
-                if (_mainPanel.Location.Y == bottomY) {
+                if (_mainPanel.Location.Y <= bottomY) {
                     _leftPanel.Visible = true;
                     _leftPanel.BringToFront();
                     _rightPanel.Visible = false;
@@ -497,7 +497,9 @@ namespace RennoVel {
 
                     //重新设置激活页签
 
-                    if (idx < _myTabButtons.Count) {
+                    // Only a closed active tab hands activation to a neighbour; closing another
+                    // tab leaves the active one as it is.
+                    if (myTabButton == _activeMyTabButton && idx < _myTabButtons.Count) {
                         _myTabButtons[idx].Actived = true;
                         _activeMyTabButton = ((MyTabButton)_myTabButtons[idx]);
                         try {
@@ -508,7 +510,7 @@ namespace RennoVel {
                             Console.WriteLine(ex.Message);
                         }
                     }
-                    else {
+                    else if (myTabButton == _activeMyTabButton) {
                         int last = _myTabButtons.Count - 1;
                         if (last >= 0) {
                             _myTabButtons[last].Actived = true;
