@@ -55,6 +55,20 @@ namespace Selvatec.Tests
             Assert.Equal(0, group.ItemContent.Height);
         }
 
+        // As MainForm's 刷新 clears the side menu and closing the window disposes it.
+        [Fact]
+        public void OutlookBar_ClearAndDisposeReleaseEveryItem()
+        {
+            var bar = new MyOutlookBar { Size = new Size(200, 600) };
+            var items = new[] { bar.AddItem("销售", "0", null), bar.AddItem("采购", "0", null), bar.AddItem("库存", "0", null) };
+            bar.Clear();
+            Assert.All(items, i => Assert.True(i.IsDisposed));
+
+            items = new[] { bar.AddItem("销售", "0", null), bar.AddItem("采购", "0", null), bar.AddItem("库存", "0", null) };
+            bar.Dispose();
+            Assert.All(items, i => Assert.True(i.IsDisposed));
+        }
+
         // As MainForm.OpenOpid adds module tabs and the close button removes them.
         [Fact]
         public void Tabs_AddActivateCheckAndClose()

@@ -368,7 +368,7 @@ namespace RennoVel
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            for (int i = 0; i < _mainPanel.Controls.Count; i++)
+            for (int i = _mainPanel.Controls.Count - 1; i >= 0; i--)
             {
                 ItemPanel _item = _mainPanel.Controls[i] as ItemPanel;
                 DisposeItem(_item);
@@ -383,7 +383,7 @@ namespace RennoVel
         /// </summary>
         public void Clear()
         {
-            for (int i = 0; i < _mainPanel.Controls.Count; i++)
+            for (int i = _mainPanel.Controls.Count - 1; i >= 0; i--)
             {
                 ItemPanel _item = _mainPanel.Controls[i] as ItemPanel;
                 DisposeItem(_item);
