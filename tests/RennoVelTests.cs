@@ -55,6 +55,15 @@ namespace Selvatec.Tests
             Assert.Equal(0, group.ItemContent.Height);
         }
 
+        // A border takes from the client area only: a resized bar, separator or tab keeps the size it was given.
+        [Fact]
+        public void BorderedControls_KeepTheirSize()
+        {
+            Assert.Equal(600, new MyOutlookBar { BorderStyle = BorderStyle.FixedSingle, Size = new Size(200, 600) }.Height);
+            Assert.Equal(22, new MySeparator { BorderStyle = BorderStyle.FixedSingle, Size = new Size(6, 22) }.Height);
+            Assert.Equal(new Size(80, 31), new MyTabButton { BorderStyle = BorderStyle.FixedSingle, Size = new Size(80, 31) }.Size);
+        }
+
         // As MainForm's 刷新 clears the side menu and closing the window disposes it.
         [Fact]
         public void OutlookBar_ClearAndDisposeReleaseEveryItem()

@@ -343,9 +343,9 @@ namespace RennoVel
 
         private void SizeChangedEvent(object sender, EventArgs e)
         {
-            // The sender is this control, so this sets the height to its own client height and
-            // then re-lays out the items for the new width.
-            this.Size = new Size(this.Size.Width, ((Control)sender).ClientRectangle.Size.Height);
+            // The sender is this control, so this keeps its own height and then re-lays out the
+            // items for the new width.
+            this.Size = new Size(this.Size.Width, ((Control)sender).Size.Height);
             this.RedrawBands();
         }
 

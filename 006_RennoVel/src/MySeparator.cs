@@ -63,7 +63,7 @@ namespace RennoVel
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
-            this.Size = new Size(6, this.ClientRectangle.Height);
+            this.Size = new Size(6, this.Height);
         }
     }
 }

@@ -957,7 +957,7 @@ namespace RennoVel
         /// <param name="e"></param>
         protected override void OnSizeChanged(EventArgs e)
         {
-            this.Size = new Size(this.ClientRectangle.Width, this.ClientRectangle.Height);
+            this.Size = new Size(this.Width, this.Height);
             base.OnSizeChanged(e);
         }
         #endregion
