@@ -79,12 +79,13 @@ namespace RennoVel {
                     this.Size = new Size(_oldSize.Height, _oldSize.Width);
                     _mainPanel.Size = new Size(_oldmainPanel.Height, _oldmainPanel.Width);
                 }
+                _mainPanel.Location = new Point(0, 0);
                 _leftPanel.Location = new Point(0, 0);
                 _leftPanel.Size = new Size(_leftButtonWidth, this.ClientRectangle.Height);
                 _rightPanel.Location = new Point(this.ClientRectangle.Width - _rightButtonWidth, 0);
                 _rightPanel.Size = new Size(_rightButtonWidth, this.ClientRectangle.Height);
             } else {
-                if (_Alignment == MyTabButtonAlignment.Left) {
+                if (_Alignment == MyTabButtonAlignment.Left || _Alignment == MyTabButtonAlignment.Right) {
                     _mainPanel.Location = new Point(0, 0);
                 }
 
@@ -115,6 +116,7 @@ namespace RennoVel {
             }
             SolidBrush sb = new SolidBrush(backColor);
             e.Graphics.FillPath(sb, gp);
+            sb.Dispose();
             gp.Dispose();
             //如果有图像
             //绘制箭头
@@ -146,6 +148,7 @@ namespace RennoVel {
             }
             SolidBrush sb = new SolidBrush(backColor);
             e.Graphics.FillPath(sb, gp);
+            sb.Dispose();
             gp.Dispose();
 
             //如果有图像
@@ -725,6 +728,7 @@ namespace RennoVel {
                     // the tab keep the border colour.
                     e.Graphics.DrawLine(p1, _activeMyTabButton.Location.X - moveLen + 2, this.ClientRectangle.Height - 1
                         , _activeMyTabButton.Location.X - moveLen + _activeMyTabButton.Width - 2, this.ClientRectangle.Height - 1);
+                    p1.Dispose();
                     e.Graphics.DrawLine(p, _activeMyTabButton.Location.X - moveLen + _activeMyTabButton.Width - 2, this.ClientRectangle.Height - 1
                         , this.ClientRectangle.Width, this.ClientRectangle.Height - 1);
                 } else {
@@ -740,6 +744,7 @@ namespace RennoVel {
                     Pen p1 = new Pen(Color.White, 1);
                     e.Graphics.DrawLine(p1, _activeMyTabButton.Location.X - moveLen + 2, this.ClientRectangle.Y
                         , _activeMyTabButton.Location.X - moveLen + _activeMyTabButton.Width - 2, this.ClientRectangle.Y);
+                    p1.Dispose();
                     e.Graphics.DrawLine(p, _activeMyTabButton.Location.X - moveLen + _activeMyTabButton.Width - 2, this.ClientRectangle.Y
                         , this.ClientRectangle.Width, this.ClientRectangle.Y);
                 } else {
@@ -755,6 +760,7 @@ namespace RennoVel {
                     Pen p1 = new Pen(Color.White, 1);
                     e.Graphics.DrawLine(p1, this.ClientRectangle.Width - 1, _activeMyTabButton.Location.Y - moveLen + 2
                         , this.ClientRectangle.Width - 1, _activeMyTabButton.Location.Y - moveLen + _activeMyTabButton.Height - 2);
+                    p1.Dispose();
                     e.Graphics.DrawLine(p, this.ClientRectangle.Width - 1, _activeMyTabButton.Location.Y - moveLen + _activeMyTabButton.Height - 2
                         , this.ClientRectangle.Width - 1, this.ClientRectangle.Height);
                 } else {
@@ -772,6 +778,7 @@ namespace RennoVel {
                     Pen p1 = new Pen(Color.White, 1);
                     e.Graphics.DrawLine(p1, this.ClientRectangle.X + 1, _activeMyTabButton.Location.Y - moveLen + 2
                         , this.ClientRectangle.X + 1, _activeMyTabButton.Location.Y - moveLen + _activeMyTabButton.Height - 2);
+                    p1.Dispose();
                     e.Graphics.DrawLine(p, this.ClientRectangle.X + 1, _activeMyTabButton.Location.Y - moveLen + _activeMyTabButton.Height - 2
                         , this.ClientRectangle.X + 1, this.ClientRectangle.Height);
                 } else {
@@ -873,8 +880,14 @@ namespace RennoVel {
 
         protected override void Dispose(bool disposing) {
 
-            // The lists and child controls are emptied before base disposal, so disposal does not
-            // go through the tab lists.
+            // The strip (with the tab buttons on it) and the arrows are disposed here, then the
+            // lists and child controls are emptied before base disposal, so disposal does not go
+            // through the tab lists.
+            if (disposing) {
+                _mainPanel.Dispose();
+                _leftPanel.Dispose();
+                _rightPanel.Dispose();
+            }
             _myTabPanels.Clear();
 
             _myTabButtons.Clear();
