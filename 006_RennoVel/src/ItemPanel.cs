@@ -83,7 +83,7 @@ namespace RennoVel
         /// </summary>
         public void RedrawBands()
         {
-            int width = Owner.ClientRectangle.Width;
+            int width = this.ItemContent.Width;
             int itemHeight = Owner.ItemHeight;
             int top = 0;
             foreach (ItemPanel item in _subItem)

@@ -160,7 +160,7 @@ namespace RennoVel
         private void SetDefaultControlStyles()
         {
             this.SetStyle(ControlStyles.DoubleBuffer, true);
-            this.SetStyle(ControlStyles.AllPaintingInWmPaint, false);
+            this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             this.SetStyle(ControlStyles.ResizeRedraw, true);
             this.SetStyle(ControlStyles.UserPaint, true);
             this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
@@ -323,21 +323,21 @@ namespace RennoVel
             int height = _itemHeight;
             height += getContentHeight(itempanel);
             itempanel.Location = point;
-            itempanel.Size = new Size(this.ClientRectangle.Width, height);
+            itempanel.Size = new Size(this._mainPanel.Width, height);
             // Assumes the first child control of an item is its header row, kept at the top and
             // one item high.
             itempanel.Controls[0].Location = new Point(0, 0);
-            itempanel.Controls[0].Size = new Size(this.ClientRectangle.Width, _itemHeight);
+            itempanel.Controls[0].Size = new Size(this._mainPanel.Width, _itemHeight);
             // The content area always starts just below the header and has zero height while
             // collapsed.
             itempanel.ItemContent.Location = new Point(0, _itemHeight);
             if (itempanel.ShowContentPanel)
             {
-                itempanel.ItemContent.Size = new Size(this.ClientRectangle.Width, height - _itemHeight);
+                itempanel.ItemContent.Size = new Size(this._mainPanel.Width, height - _itemHeight);
             }
             else
             {
-                itempanel.ItemContent.Size = new Size(this.ClientRectangle.Width, 0);
+                itempanel.ItemContent.Size = new Size(this._mainPanel.Width, 0);
             }
         }
 
@@ -363,18 +363,21 @@ namespace RennoVel
         }
 
         /// <summary>
-        /// Items are disposed whether or not disposing is true, and the lists are emptied before
-        /// the base panel is disposed.
+        /// Items are disposed only when disposing is true (never from the finalizer), and the lists
+        /// are emptied before the base panel is disposed.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            for (int i = _mainPanel.Controls.Count - 1; i >= 0; i--)
+            if (disposing)
             {
-                ItemPanel _item = _mainPanel.Controls[i] as ItemPanel;
-                DisposeItem(_item);
-            } 
-            this._mainPanel.Controls.Clear();
-            this._subItems.Clear();
+                for (int i = _mainPanel.Controls.Count - 1; i >= 0; i--)
+                {
+                    ItemPanel _item = _mainPanel.Controls[i] as ItemPanel;
+                    DisposeItem(_item);
+                } 
+                this._mainPanel.Controls.Clear();
+                this._subItems.Clear();
+            }
             base.Dispose(disposing);
         }
 
