@@ -663,7 +663,7 @@ namespace RennoVel
                             gp.AddBezier(X + width - r2, Y, X + width, Y, X + width, Y + r2, X + width, Y + r2);
                             gp.AddLine(X + width, Y + r2, X + width, Y + height - r3);
                             gp.AddBezier(X + width, Y + height - r3, X + width, Y + height, X + width - r3, Y + height, X + width - r3, Y + height);
-                            gp.AddLine(X + width, Y + height, X, Y + height);
+                            gp.AddLine(X + width - r3, Y + height, X, Y + height);
                             gp.AddLine(X, Y + height, X, Y);
                         }
                         break;
@@ -716,6 +716,7 @@ namespace RennoVel
                             {
                                 path = RoundRect(new RectangleF((float)0, (float)this.ClientRectangle.Height - ptSize.Height, (float)ptSize.Width, (float)ptSize.Height - 1), (float)_Curvature, (float)_Curvature, (float)_Curvature, (float)_Curvature);
                             }
+                            LGB.Dispose();
                             if (_GradientMode == MyLinearGradientMode.None)
                             {
                                 LGB = new LinearGradientBrush(Rect, _Actived ? _ActiveBackColor : _BackColour1, _Actived ? _ActiveBackColor : _BackColour1, LinearGradientMode.Vertical);
@@ -738,6 +739,7 @@ namespace RennoVel
                             {
                                 path = RoundRect(new RectangleF(0, (float)0, (float)ptSize.Width, (float)ptSize.Height - 1), (float)_Curvature, (float)_Curvature, (float)_Curvature, (float)_Curvature);
                             }
+                            LGB.Dispose();
                             if (_GradientMode == MyLinearGradientMode.None)
                             {
                                 LGB = new LinearGradientBrush(Rect, _Actived ? _ActiveBackColor : _BackColour1, _Actived ? _ActiveBackColor : _BackColour1, LinearGradientMode.Vertical);
@@ -760,6 +762,7 @@ namespace RennoVel
                             {
                                 path = RoundRect(new RectangleF(this.ClientRectangle.Width - ptSize.Width, 0, (float)ptSize.Width - 1, (float)ptSize.Height), (float)_Curvature, (float)_Curvature, (float)_Curvature, (float)_Curvature); ;
                             }
+                            LGB.Dispose();
                             if (_GradientMode == MyLinearGradientMode.None)
                             {
                                 LGB = new LinearGradientBrush(Rect, _Actived ? _ActiveBackColor : _BackColour1, _Actived ? _ActiveBackColor : _BackColour1, LinearGradientMode.Horizontal);
@@ -782,6 +785,7 @@ namespace RennoVel
                             {
                                 path = RoundRect(new RectangleF(0, 0, (float)ptSize.Width - 1, (float)ptSize.Height), (float)_Curvature, (float)_Curvature, (float)_Curvature, (float)_Curvature);
                             }
+                            LGB.Dispose();
                             if (_GradientMode == MyLinearGradientMode.None)
                             {
                                 LGB = new LinearGradientBrush(Rect, _Actived ? _ActiveBackColor : _BackColour1, _Actived ? _ActiveBackColor : _BackColour1, LinearGradientMode.Horizontal);
@@ -824,6 +828,7 @@ namespace RennoVel
                     p = new Pen(_BackColour2, (float)_BorderWidth);
                     if (_Actived)
                     {
+                        p.Dispose();
                         p = new Pen(_ActiveBackColor, (float)_BorderWidth);
                     }
                     switch (_Alignment)
@@ -869,6 +874,7 @@ namespace RennoVel
                             {
                                 Rect = new Rectangle(0, this.ClientRectangle.Height - ptSize.Height, ptSize.Width, ptSize.Height - 1);
                                 path = RoundRect(new RectangleF((float)0, (float)this.ClientRectangle.Height - ptSize.Height, (float)ptSize.Width, (float)ptSize.Height - 1), (float)_Curvature, (float)_Curvature, (float)_Curvature, (float)_Curvature);
+                                LGB.Dispose();
                                 if (_GradientMode == MyLinearGradientMode.None)
                                 {
                                     LGB = new LinearGradientBrush(Rect, _Actived ? _ActiveBackColor : _BackColour1, _Actived ? _ActiveBackColor : _BackColour1, LinearGradientMode.Vertical);
@@ -883,6 +889,7 @@ namespace RennoVel
                             {
                                 Rect = new Rectangle(0, 0, ptSize.Width, ptSize.Height - 1);
                                 path = RoundRect(new RectangleF((float)0, 0, (float)ptSize.Width, (float)ptSize.Height - 1), (float)_Curvature, (float)_Curvature, (float)_Curvature, (float)_Curvature);
+                                LGB.Dispose();
                                 if (_GradientMode == MyLinearGradientMode.None)
                                 {
                                     LGB = new LinearGradientBrush(Rect, _Actived ? _ActiveBackColor : _BackColour1, _Actived ? _ActiveBackColor : _BackColour1, LinearGradientMode.Vertical);
@@ -897,6 +904,7 @@ namespace RennoVel
                             {
                                 Rect = new Rectangle(this.ClientRectangle.Width - ptSize.Width, 0, ptSize.Width - 1, ptSize.Height);
                                 path = RoundRect(new RectangleF(this.ClientRectangle.Width - ptSize.Width, 0, (float)ptSize.Width - 1, (float)ptSize.Height), (float)_Curvature, (float)_Curvature, (float)_Curvature, (float)_Curvature);
+                                LGB.Dispose();
                                 if (_GradientMode == MyLinearGradientMode.None)
                                 {
                                     LGB = new LinearGradientBrush(Rect, _Actived ? _ActiveBackColor : _BackColour1, _Actived ? _ActiveBackColor : _BackColour1, LinearGradientMode.Horizontal);
@@ -911,6 +919,7 @@ namespace RennoVel
                             {
                                 Rect = new Rectangle(0, 0, ptSize.Width - 1, ptSize.Height);
                                 path = RoundRect(new RectangleF(0, 0, (float)ptSize.Width - 1, (float)ptSize.Height), (float)_Curvature, (float)_Curvature, (float)_Curvature, (float)_Curvature);
+                                LGB.Dispose();
                                 if (_GradientMode == MyLinearGradientMode.None)
                                 {
                                     LGB = new LinearGradientBrush(Rect, _Actived ? _ActiveBackColor : _BackColour1, _Actived ? _ActiveBackColor : _BackColour1, LinearGradientMode.Horizontal);
@@ -1006,14 +1015,15 @@ namespace RennoVel
 
             Size textSize = getTextSize(_Caption);
             Font usertFont = _Actived ? _ActivedTextFont : _TextFont;
-            Point ptStart = new Point(_tabImage == null ? 3 : _tabImage.Height + 3, this.ClientRectangle.Height - ptSize.Height + MyTabButton.DoubleToInt((ptSize.Height - textSize.Height) / 2));
+            SolidBrush brush = new SolidBrush(this.ForeColor);
+            Point ptStart = new Point(_tabImage == null ? 3 : _tabImage.Width + 3, this.ClientRectangle.Height - ptSize.Height + MyTabButton.DoubleToInt((ptSize.Height - textSize.Height) / 2));
             switch (_Alignment)
             {
                 case MyTabButtonAlignment.Top:
-                    ptStart = new Point(_tabImage == null ? 3 : _tabImage.Height + 3, this.ClientRectangle.Height - ptSize.Height + MyTabButton.DoubleToInt((ptSize.Height - textSize.Height) / 2));
+                    ptStart = new Point(_tabImage == null ? 3 : _tabImage.Width + 3, this.ClientRectangle.Height - ptSize.Height + MyTabButton.DoubleToInt((ptSize.Height - textSize.Height) / 2));
                     break;
                 case MyTabButtonAlignment.Bottom:
-                    ptStart = new Point(_tabImage == null ? 3 : _tabImage.Height + 3, MyTabButton.DoubleToInt((ptSize.Height - textSize.Height) / 2));
+                    ptStart = new Point(_tabImage == null ? 3 : _tabImage.Width + 3, MyTabButton.DoubleToInt((ptSize.Height - textSize.Height) / 2));
                     break;
                 case MyTabButtonAlignment.Left:
                     textSize = getTextSize("字");
@@ -1031,14 +1041,16 @@ namespace RennoVel
                 Point ptTmp = ptStart;
                 foreach (char tmpc in textAry)
                 {
-                    g.DrawString(tmpc.ToString(), usertFont, new SolidBrush(this.ForeColor), ptTmp, _stringformat);
+                    g.DrawString(tmpc.ToString(), usertFont, brush, ptTmp, _stringformat);
                     ptTmp = new Point(ptTmp.X, ptTmp.Y + textSize.Height + _textSpace);
                 }
             }
             else
             {
-                g.DrawString(_Caption, usertFont, new SolidBrush(this.ForeColor), ptStart, _stringformat);
+                g.DrawString(_Caption, usertFont, brush, ptStart, _stringformat);
             }
+            brush.Dispose();
+            _stringformat.Dispose();
         }
 
         /// <summary>
