@@ -54,10 +54,9 @@ namespace RennoVel
         {
             if (args.X < Size.Width - 2)
             {
-                // The vertical test compares Y against the width, not the height, so on a title
-                // wider than it is tall the hover colour is applied once the pointer is anywhere
-                // inside.
-                if (args.Y < Size.Width - 2)
+                // The vertical test keeps the same 2-pixel margin at the bottom edge as at the
+                // right edge.
+                if (args.Y < Size.Height - 2)
                 {
                     // The flag keeps every mouse move from resetting the colour and forcing a
                     // repaint; only the first move inside does.

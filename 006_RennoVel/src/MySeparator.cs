@@ -45,7 +45,8 @@ namespace RennoVel
             y = 2;
             Pen pen = new Pen(Color.Silver, 1);
             e.Graphics.DrawLine(pen, x, y, x, this.ClientRectangle.Height - y);
-            // The first pen is replaced without being disposed. Only the second pen is disposed.
+            // The first pen is disposed before the second replaces it.
+            pen.Dispose();
             pen = new Pen(Color.FromArgb(225, 233, 241), 1);
             e.Graphics.DrawLine(pen, x + 1, y, x + 1, this.ClientRectangle.Height - y);
             pen.Dispose();
