@@ -55,6 +55,29 @@ namespace Selvatec.Tests
             Assert.Equal(0, group.ItemContent.Height);
         }
 
+        // A border takes from the client area only: a resized bar, separator or tab keeps the size it was given.
+        [Fact]
+        public void BorderedControls_KeepTheirSize()
+        {
+            Assert.Equal(600, new MyOutlookBar { BorderStyle = BorderStyle.FixedSingle, Size = new Size(200, 600) }.Height);
+            Assert.Equal(22, new MySeparator { BorderStyle = BorderStyle.FixedSingle, Size = new Size(6, 22) }.Height);
+            Assert.Equal(new Size(80, 31), new MyTabButton { BorderStyle = BorderStyle.FixedSingle, Size = new Size(80, 31) }.Size);
+        }
+
+        // As MainForm's 刷新 clears the side menu and closing the window disposes it.
+        [Fact]
+        public void OutlookBar_ClearAndDisposeReleaseEveryItem()
+        {
+            var bar = new MyOutlookBar { Size = new Size(200, 600) };
+            var items = new[] { bar.AddItem("销售", "0", null), bar.AddItem("采购", "0", null), bar.AddItem("库存", "0", null) };
+            bar.Clear();
+            Assert.All(items, i => Assert.True(i.IsDisposed));
+
+            items = new[] { bar.AddItem("销售", "0", null), bar.AddItem("采购", "0", null), bar.AddItem("库存", "0", null) };
+            bar.Dispose();
+            Assert.All(items, i => Assert.True(i.IsDisposed));
+        }
+
         // As MainForm.OpenOpid adds module tabs and the close button removes them.
         [Fact]
         public void Tabs_AddActivateCheckAndClose()
@@ -91,6 +114,42 @@ namespace Selvatec.Tests
             tabs.CloseActiveTab();
             Assert.Null(closed);
             Assert.Equal(2, tabs.Count());
+        }
+
+        // Many module tabs in a narrow strip: the right arrow stops at the last tab; a tab closed behind the active one leaves it active.
+        [Fact]
+        public void Tabs_ScrollRightStopsAtEndAndCloseBehindKeepsActive()
+        {
+            using (var form = new Form { ShowInTaskbar = false })
+            {
+                var tabs = new MyTabs { Size = new Size(300, 31), Alignment = MyTabButtonAlignment.Top };
+                form.Controls.Add(tabs);
+                form.Show();
+                var buttons = new List<MyTabButton>();
+                for (int i = 0; i < 8; i++)
+                {
+                    var b = new MyTabButton { Opid = "9200" + i, ShowCloseBtn = true, Caption = "模块9200" + i, TextFont = new Font("微软雅黑", 9.75f) };
+                    tabs.AddTab(b, new Panel());
+                    buttons.Add(b);
+                }
+                Panel strip = (Panel)buttons[0].Parent;
+                Assert.True(strip.Width > 400);
+                tabs.Width = 320;
+                Panel right = tabs.Controls.OfType<Panel>().Single(p => p != strip && p.Left > 0);
+                Assert.True(right.Visible);
+                int end = strip.Left;
+                Raise(right, "OnClick", EventArgs.Empty);
+                Raise(right, "OnClick", EventArgs.Empty);
+                Assert.Equal(end, strip.Left);
+                Assert.False(right.Visible);
+
+                tabs.SetActiveTab(7);
+                EventHandler close = (EventHandler)typeof(MyTabButton).GetField("CloseBtnClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(buttons[2]);
+                close(buttons[2], EventArgs.Empty);
+                Assert.Equal(7, tabs.Count());
+                Assert.Same(buttons[7], tabs.GetActiveTab());
+                Assert.Equal(new[] { buttons[7] }, tabs.GetTabs().Where(b => b.Actived));
+            }
         }
 
         // As MainForm's search box: typing raises MyTextChanged; clearing it with the handler detached does not.

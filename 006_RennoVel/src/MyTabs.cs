@@ -79,12 +79,13 @@ namespace RennoVel {
                     this.Size = new Size(_oldSize.Height, _oldSize.Width);
                     _mainPanel.Size = new Size(_oldmainPanel.Height, _oldmainPanel.Width);
                 }
+                _mainPanel.Location = new Point(0, 0);
                 _leftPanel.Location = new Point(0, 0);
                 _leftPanel.Size = new Size(_leftButtonWidth, this.ClientRectangle.Height);
                 _rightPanel.Location = new Point(this.ClientRectangle.Width - _rightButtonWidth, 0);
                 _rightPanel.Size = new Size(_rightButtonWidth, this.ClientRectangle.Height);
             } else {
-                if (_Alignment == MyTabButtonAlignment.Left) {
+                if (_Alignment == MyTabButtonAlignment.Left || _Alignment == MyTabButtonAlignment.Right) {
                     _mainPanel.Location = new Point(0, 0);
                 }
 
@@ -115,6 +116,7 @@ namespace RennoVel {
             }
             SolidBrush sb = new SolidBrush(backColor);
             e.Graphics.FillPath(sb, gp);
+            sb.Dispose();
             gp.Dispose();
             //如果有图像
             //绘制箭头
@@ -146,6 +148,7 @@ namespace RennoVel {
             }
             SolidBrush sb = new SolidBrush(backColor);
             e.Graphics.FillPath(sb, gp);
+            sb.Dispose();
             gp.Dispose();
 
             //如果有图像
@@ -262,9 +265,9 @@ namespace RennoVel {
                 // strip of 500 gives -200, the position where the last tab meets the right edge.
                 int rightX = this.Width - _mainPanel.Width;
                 // Each click scrolls the strip toward its end by at most 80 pixels, one pixel at a
-                // time, and stops exactly at rightX.
+                // time, and stops at rightX, or where it is when it already lies past rightX.
                 for (int i = 1; i <= 80; i++) {
-                    if (_mainPanel.Location.X == rightX) {
+                    if (_mainPanel.Location.X <= rightX) {
                         break;
                     } else {
                         _mainPanel.Location = new Point(_mainPanel.Location.X - 1, 0);
@@ -275,7 +278,7 @@ namespace RennoVel {
                 }
 
                 // When the end is reached, only the back arrow remains.
-                if (_mainPanel.Location.X == rightX) {
+                if (_mainPanel.Location.X <= rightX) {
                     _leftPanel.Visible = true;
                     _leftPanel.BringToFront();
                     _rightPanel.Visible = false;
@@ -286,7 +289,7 @@ namespace RennoVel {
                 // overflow vertically.
                 int bottomY = this.Height - _mainPanel.Height;
                 for (int i = 1; i <= 80; i++) {
-                    if (_mainPanel.Location.Y == bottomY) {
+                    if (_mainPanel.Location.Y <= bottomY) {
                         break;
                     } else {
                         _mainPanel.Location = new Point(0, _mainPanel.Location.Y - 1);
@@ -296,7 +299,7 @@ namespace RennoVel {
                     }
                 }
 
-                if (_mainPanel.Location.Y == bottomY) {
+                if (_mainPanel.Location.Y <= bottomY) {
                     _leftPanel.Visible = true;
                     _leftPanel.BringToFront();
                     _rightPanel.Visible = false;
@@ -497,7 +500,9 @@ namespace RennoVel {
 
                     //重新设置激活页签
 
-                    if (idx < _myTabButtons.Count) {
+                    // Only a closed active tab hands activation to a neighbour; closing another
+                    // tab leaves the active one as it is.
+                    if (myTabButton == _activeMyTabButton && idx < _myTabButtons.Count) {
                         _myTabButtons[idx].Actived = true;
                         _activeMyTabButton = ((MyTabButton)_myTabButtons[idx]);
                         try {
@@ -508,7 +513,7 @@ namespace RennoVel {
                             Console.WriteLine(ex.Message);
                         }
                     }
-                    else {
+                    else if (myTabButton == _activeMyTabButton) {
                         int last = _myTabButtons.Count - 1;
                         if (last >= 0) {
                             _myTabButtons[last].Actived = true;
@@ -723,6 +728,7 @@ namespace RennoVel {
                     // the tab keep the border colour.
                     e.Graphics.DrawLine(p1, _activeMyTabButton.Location.X - moveLen + 2, this.ClientRectangle.Height - 1
                         , _activeMyTabButton.Location.X - moveLen + _activeMyTabButton.Width - 2, this.ClientRectangle.Height - 1);
+                    p1.Dispose();
                     e.Graphics.DrawLine(p, _activeMyTabButton.Location.X - moveLen + _activeMyTabButton.Width - 2, this.ClientRectangle.Height - 1
                         , this.ClientRectangle.Width, this.ClientRectangle.Height - 1);
                 } else {
@@ -738,6 +744,7 @@ namespace RennoVel {
                     Pen p1 = new Pen(Color.White, 1);
                     e.Graphics.DrawLine(p1, _activeMyTabButton.Location.X - moveLen + 2, this.ClientRectangle.Y
                         , _activeMyTabButton.Location.X - moveLen + _activeMyTabButton.Width - 2, this.ClientRectangle.Y);
+                    p1.Dispose();
                     e.Graphics.DrawLine(p, _activeMyTabButton.Location.X - moveLen + _activeMyTabButton.Width - 2, this.ClientRectangle.Y
                         , this.ClientRectangle.Width, this.ClientRectangle.Y);
                 } else {
@@ -753,6 +760,7 @@ namespace RennoVel {
                     Pen p1 = new Pen(Color.White, 1);
                     e.Graphics.DrawLine(p1, this.ClientRectangle.Width - 1, _activeMyTabButton.Location.Y - moveLen + 2
                         , this.ClientRectangle.Width - 1, _activeMyTabButton.Location.Y - moveLen + _activeMyTabButton.Height - 2);
+                    p1.Dispose();
                     e.Graphics.DrawLine(p, this.ClientRectangle.Width - 1, _activeMyTabButton.Location.Y - moveLen + _activeMyTabButton.Height - 2
                         , this.ClientRectangle.Width - 1, this.ClientRectangle.Height);
                 } else {
@@ -770,6 +778,7 @@ namespace RennoVel {
                     Pen p1 = new Pen(Color.White, 1);
                     e.Graphics.DrawLine(p1, this.ClientRectangle.X + 1, _activeMyTabButton.Location.Y - moveLen + 2
                         , this.ClientRectangle.X + 1, _activeMyTabButton.Location.Y - moveLen + _activeMyTabButton.Height - 2);
+                    p1.Dispose();
                     e.Graphics.DrawLine(p, this.ClientRectangle.X + 1, _activeMyTabButton.Location.Y - moveLen + _activeMyTabButton.Height - 2
                         , this.ClientRectangle.X + 1, this.ClientRectangle.Height);
                 } else {
@@ -871,8 +880,14 @@ namespace RennoVel {
 
         protected override void Dispose(bool disposing) {
 
-            // The lists and child controls are emptied before base disposal, so disposal does not
-            // go through the tab lists.
+            // The strip (with the tab buttons on it) and the arrows are disposed here, then the
+            // lists and child controls are emptied before base disposal, so disposal does not go
+            // through the tab lists.
+            if (disposing) {
+                _mainPanel.Dispose();
+                _leftPanel.Dispose();
+                _rightPanel.Dispose();
+            }
             _myTabPanels.Clear();
 
             _myTabButtons.Clear();
