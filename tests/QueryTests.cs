@@ -112,14 +112,17 @@ namespace Selvatec.Tests
                 COpForm form = Open(main, "92001");
                 FrmQuery q = Query(main);
                 DataGridViewRow row = Add(q, "商品类别", "等于");
+                DataGridViewRow date = Add(q, "建档时间", "大于等于", "2024-01-01");
                 row.DataGridView.CurrentCell = row.Cells["VALUES1"];
                 Application.DoEvents();
                 ComboBox list = row.DataGridView.Controls.OfType<ComboBox>().Single(c => c.Visible);
                 Assert.Equal(new[] { "食品", "日用品", "饮料" }, list.Items.Cast<object>().Select(list.GetItemText));
                 list.SelectedIndex = 2;
-                row.DataGridView.CurrentCell = row.Cells["TITLE"];
+                row.DataGridView.CurrentCell = date.Cells["VALUES1"];
                 Application.DoEvents();
+                Assert.False(list.Visible);
                 Assert.Equal("3", row.Cells["VALUES1"].Value);
+                Assert.Equal("2024-01-01", date.Cells["VALUES1"].Value);
                 Click(q, "btnOk");
                 Assert.Equal(new[] { "矿泉水", "绿茶" }, Column(form, "master_dgv", "goodsname"));
             }
@@ -150,6 +153,15 @@ namespace Selvatec.Tests
                 Assert.Equal(new[] { "4", "5" }, Column(form, "detail1_dgv", "dtlid"));
                 Assert.Equal(new[] { "2", "3" }, Column(form, "detail2_dgv", "payid"));
                 Assert.Equal("2", Find<DataGridView>(form, "detail2_dgv").Columns["_IDX"].HeaderText);
+
+                q = Query(main);
+                Click(q, "btnDelAll");
+                Add(q, "客户", "等于", "无此客户");
+                Click(q, "btnOk");
+                Assert.Empty(Column(form, "master_dgv", "billno"));
+                Assert.Empty(Column(form, "detail1_dgv", "dtlid"));
+                Assert.Empty(Column(form, "detail2_dgv", "payid"));
+                Assert.Equal("0", Find<DataGridView>(form, "detail2_dgv").Columns["_IDX"].HeaderText);
             }
             finally
             {
@@ -187,6 +199,20 @@ namespace Selvatec.Tests
             {
                 Gui.Close(main);
             }
+        }
+
+        [Fact]
+        public void FrmQuery_OpensWithAFieldListedTwiceAndItsDateEditorPicks()
+        {
+            COpForm form = new COpForm();
+            form.QueryColumns.Add(new DBColumnDisplayInfo("createdate", "date", "建档时间"));
+            form.QueryColumns.Add(new DBColumnDisplayInfo("createdate", "date", "建档时间"));
+            FrmQuery q = new FrmQuery(form, "0", "查询");
+            q.Show();
+            DataGridViewRow row = Add(q, "建档时间", "等于");
+            PickDate(row, new DateTime(2024, 3, 12));
+            Assert.Equal("2024-03-12", row.Cells["VALUES1"].Value);
+            q.Close();
         }
 
         /// <summary>The where text 确定 hands to the module for these condition rows (brackets, column, type, operator, values, relation).</summary>

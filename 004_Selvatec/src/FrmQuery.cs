@@ -467,9 +467,8 @@ namespace Selvatec
 						comboBox.Visible = false;
 						comboBox.SelectedIndexChanged += cb_SelectedIndexChanged;
 						// Keys are lower-cased column names. A second editor for the same name,
-						// such as a column that is both a combobox and a date, makes
-						// Dictionary.Add throw.
-						comboxs.Add(queryColumn.getColname().ToLower(), comboBox);
+						// such as a column that is both a combobox and a date, replaces the first.
+						comboxs[queryColumn.getColname().ToLower()] = comboBox;
 					}
 				}
 				if (queryColumn.getColtype().ToLower().Equals("date"))
@@ -482,7 +481,7 @@ namespace Selvatec
 					myDateTimePicker.AutoSize = false;
 					myDateTimePicker.SelectedDateTimeEvent += dmg_SelectedDateTimeEvent;
 					dgvQueryItem.Controls.Add(myDateTimePicker);
-					comboxs.Add(queryColumn.getColname().ToLower(), myDateTimePicker);
+					comboxs[queryColumn.getColname().ToLower()] = myDateTimePicker;
 				}
 				num++;
 			}
@@ -1048,14 +1047,18 @@ namespace Selvatec
 		}
 
 		/// <summary>
-		/// Shows the column's overlay editor when a VALUES1 or VALUES2 cell becomes current, and
-		/// hides it on other columns. All exceptions are swallowed, including those raised while
-		/// the grid has no current cell.
+		/// Hides every overlay editor, then shows the column's own when a VALUES1 or VALUES2 cell
+		/// becomes current. All exceptions are swallowed, including those raised while the grid
+		/// has no current cell.
 		/// </summary>
 		private void dgvQueryItem_CurrentCellChanged(object sender, EventArgs e)
 		{
 			try
 			{
+				foreach (Control editor in comboxs.Values)
+				{
+					editor.Visible = false;
+				}
 				int columnIndex = dgvQueryItem.CurrentCell.ColumnIndex;
 				int rowIndex = dgvQueryItem.CurrentCell.RowIndex;
 				string name = dgvQueryItem.Columns[columnIndex].Name;

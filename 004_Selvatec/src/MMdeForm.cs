@@ -1209,6 +1209,13 @@ namespace Selvatec
                     doSelect2(detail2SqlTxt);
                 }
             }
+            else
+            {
+                detail1_db.Rows.Clear();
+                detail2_db.Rows.Clear();
+                detail1_dgv.Columns["_IDX"].HeaderText = "0";
+                detail2_dgv.Columns["_IDX"].HeaderText = "0";
+            }
         }
     }
 }
