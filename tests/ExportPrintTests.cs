@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -7,6 +8,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using NPOI.XSSF.UserModel;
+using RennoVel;
 using Xunit;
 using static Selvatec.Tests.Gui;
 
@@ -76,6 +78,43 @@ namespace Selvatec.Tests
             finally
             {
                 Gui.Close(main);
+            }
+        }
+
+        [Fact]
+        public void GridMenu_CopiesAnEmptyCellAndExportsEmptyCellsUnderTheirHeaders()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "导出的文件", "空格_" + DateTime.Now.ToString("yyyyMMdd") + ".xlsx");
+            File.Delete(file);
+            COpForm form = new COpForm { BtnUsableSets = new Dictionary<string, bool> { { "saveto", true } } };
+            DataGridViewEx grid = new DataGridViewEx();
+            form.Controls.Add(grid);
+            form.Show();
+            grid.Columns.Add("id", "ID");
+            grid.Columns.Add("name", "名称");
+            grid.Columns.Add("memo", "备注");
+            grid.Columns["id"].Visible = false;
+            grid.Rows.Add(null, "甲", "x");
+            ContextMenuStrip menu = new GridUnits(grid, "空格", form).getGridMenu();
+            Func<string, ToolStripItem> item = t => menu.Items.Cast<ToolStripItem>().Single(i => i.Text == t);
+            try
+            {
+                Clipboard.SetText("旧");
+                grid.CurrentCell = grid.Rows[1].Cells["name"];
+                item("复制").PerformClick();
+                Assert.Equal("", Clipboard.GetText());
+
+                string[] texts;
+                Gui.Answer("确定", () => { item("呈现为Excel(E)").PerformClick(); return 0; }, out texts);
+                Assert.Contains(texts, t => t.StartsWith("数据已经成功呈现到Excel"));
+                var sheet = new XSSFWorkbook(file).GetSheetAt(0);
+                Assert.Equal(new[] { "名称", "备注" }, sheet.GetRow(0).Cells.Select(c => c.StringCellValue));
+                Assert.Equal(new[] { "甲", "x" }, sheet.GetRow(1).Cells.Select(c => c.StringCellValue));
+                Assert.Equal(new[] { "", "" }, sheet.GetRow(2).Cells.Select(c => c.StringCellValue));
+            }
+            finally
+            {
+                form.Dispose();
             }
         }
 

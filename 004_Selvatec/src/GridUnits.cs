@@ -263,7 +263,7 @@ namespace Selvatec
         {
             if (_grid.CurrentCell != null)
             {
-                Clipboard.SetDataObject(_grid.CurrentCell.Value);
+                Clipboard.SetDataObject(_grid.CurrentCell.Value ?? "");
             }
         }
 
@@ -353,9 +353,9 @@ namespace Selvatec
                     {
                         if (dataGridView1.Columns[j].Visible)
                         {
-                            var rowValue = dataGridView1[n, i].Value.ToString();
+                            var rowValue = Convert.ToString(dataGridView1[j, i].Value);
                             var cellBody = rowBody.CreateCell(n);
-                            cellBody.SetCellValue(dataGridView1.Rows[i].Cells[dataGridView1.Columns[j].Name].Value.ToString());
+                            cellBody.SetCellValue(rowValue);
                             n++;
                         }
 
