@@ -107,10 +107,10 @@ namespace Selvatec
             // 设置参数
             HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
             //发送请求并获取相应回应数据
-            HttpWebResponse response = request.GetResponse() as HttpWebResponse;
-            Stream responseStream = response.GetResponseStream();
+            using HttpWebResponse response = request.GetResponse() as HttpWebResponse;
+            using Stream responseStream = response.GetResponseStream();
             //创建本地文件写入流
-            Stream stream = new FileStream(path, FileMode.Create);
+            using Stream stream = new FileStream(path, FileMode.Create);
             byte[] bArr = new byte[1024];
             int size = responseStream.Read(bArr, 0, (int)bArr.Length);
             while (size > 0)
@@ -150,7 +150,8 @@ namespace Selvatec
                         {
                             throw new Exception("压缩包文件路径无效！");
                         }
-                        FileStream streamWriter = File.Create(fullPath);
+                        Directory.CreateDirectory(Path.GetDirectoryName(fullPath));
+                        using FileStream streamWriter = File.Create(fullPath);
                         int size = 2048;
                         byte[] data = new byte[2048];
                         while (true)
@@ -167,7 +168,7 @@ namespace Selvatec
                         }
                         streamWriter.Close();
                     }
-                    else
+                    else if (!entry.IsDirectory)
                     {
                         throw new Exception("压缩包文件不存在！");
                     }
@@ -196,14 +197,14 @@ namespace Selvatec
             {
                 if (System.IO.File.Exists(filename))
                 { //文件存在时,读取文件数据
-                    StreamReader sr = new StreamReader(filename, Encoding.GetEncoding("GBK"));
+                    using StreamReader sr = new StreamReader(filename, Encoding.GetEncoding("GBK"));
                     String line;
                     while ((line = sr.ReadLine()) != null)
                     {
                         line = line.Trim();
                         if (line.Length > 0)
                         {
-                            string[] str = line.Split(':');
+                            string[] str = line.Split(new char[] { ':' }, 2);
                             if (str.Length > 1)
                             {
                                 pc.addParam(str[0], str[1]);
@@ -259,12 +260,12 @@ namespace Selvatec
         {
             Bitmap img=null;
             try {
-                FileStream fs = File.OpenRead(path); //OpenRead
+                using FileStream fs = File.OpenRead(path); //OpenRead
                 int filelength = 0;
                 filelength = (int)fs.Length; //获得文件长度 
                 Byte[] image = new Byte[filelength]; //建立一个字节数组 
                 fs.Read(image, 0, filelength); //按字节流读取 
-                Image result = System.Drawing.Image.FromStream(new MemoryStream(image));
+                using Image result = System.Drawing.Image.FromStream(new MemoryStream(image));
                 fs.Close();
                 img =  new Bitmap(result);
             }catch(Exception ex){
