@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -121,6 +122,10 @@ namespace Selvatec.Tests
 
                 SearchList(main, "xs");
                 Assert.True(panel.Visible);
+                ListBox none = SearchList(main, "无此模块");
+                Assert.Empty(none.Items);
+                using (Graphics g = none.CreateGraphics())
+                    typeof(ListBox).GetMethod("OnDrawItem", Any).Invoke(none, new object[] { new DrawItemEventArgs(g, none.Font, new Rectangle(0, 0, none.Width, 22), -1, DrawItemState.None) });
                 SearchList(main, "");
                 Assert.False(panel.Visible);
             }

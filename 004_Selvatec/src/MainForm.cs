@@ -83,15 +83,18 @@ namespace Selvatec
             StringFormat stringFormat = new StringFormat();
             stringFormat.LineAlignment = StringAlignment.Center;
 
-            object item = SearchResultBox.Items[e.Index];
+            object item = e.Index < 0 ? null : SearchResultBox.Items[e.Index];
             if (item != null)
             {
                 CbItem cb = item as CbItem;
                 if (cb != null)
                 {
-                    e.Graphics.DrawString(cb.Name, e.Font, new SolidBrush(e.ForeColor), e.Bounds, stringFormat);
+                    using (Brush fore = new SolidBrush(e.ForeColor))
+                        e.Graphics.DrawString(cb.Name, e.Font, fore, e.Bounds, stringFormat);
                 }
             }
+            mybsh.Dispose();
+            stringFormat.Dispose();
         }
 
         private void SearchResultBox_MeasureItem(object sender, MeasureItemEventArgs e)
@@ -121,6 +124,8 @@ namespace Selvatec
             }
             catch (Exception ex)
             {
+                this.Cursor = Cursors.Default;
+                this.lbStatus.Text = "就续...";
                 MessageUnits.ShowErrorMessage("提示", "执行SQL语句失败！", ex.Message);
                 return;
             }
@@ -151,6 +156,8 @@ namespace Selvatec
             }
             catch (Exception ex)
             {
+                this.Cursor = Cursors.Default;
+                this.lbStatus.Text = "就续...";
                 MessageUnits.ShowErrorMessage("提示", "执行SQL语句失败！", ex.Message);
                 return;
             }
@@ -380,7 +387,7 @@ namespace Selvatec
         }
         private void AboutMenuItem_Click(object sender, EventArgs e)
         {
-            FrmAbout frmAbout = new FrmAbout();
+            using FrmAbout frmAbout = new FrmAbout();
             frmAbout.ShowDialog();
         }
 
@@ -390,7 +397,7 @@ namespace Selvatec
         /// </summary>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            FrmMessage frmMessage = new FrmMessage("确定退出当前程序？");
+            using FrmMessage frmMessage = new FrmMessage("确定退出当前程序？");
             frmMessage.ShowDialog();
             if (frmMessage.DialogResult != DialogResult.OK)
             {
@@ -720,7 +727,7 @@ namespace Selvatec
                     this.SearchResultPanel.BringToFront();
                 }
                 string key = this.myFlatTextBox1.Text.ToLower();
-                this.SearchboxItems.Clear();
+                this.SearchboxItems = new List<CbItem>();
                 // The DataSource must be detached before Items can be cleared, because Windows
                 // Forms does not allow editing Items while the list is bound.
                 this.SearchResultBox.DataSource = null;
@@ -764,7 +771,7 @@ namespace Selvatec
         /// </summary>
         private void MainForm_MouseDown(object sender, MouseEventArgs e)
         {
-            if (!this.myFlatTextBox1.ClientRectangle.Contains(e.Location))
+            if (!this.myFlatTextBox1.ClientRectangle.Contains(this.myFlatTextBox1.PointToClient(this.PointToScreen(e.Location))))
             {
                 this.SearchResultPanel.Visible = false;
             }
