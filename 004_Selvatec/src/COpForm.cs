@@ -588,7 +588,7 @@ namespace Selvatec
 		{
 			InitializeComponent();
 		}
-		public  COpForm(string title, string opid)
+		public  COpForm(string title, string opid) : this()
 		{
 			this.title = title;
 			this.opid = opid;

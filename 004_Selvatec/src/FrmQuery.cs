@@ -969,6 +969,10 @@ namespace Selvatec
 				{
 					_querydt.Rows.RemoveAt(currentCell);
 				}
+				for (int i = 0; i < _querydt.Rows.Count; i++)
+				{
+					_querydt.Rows[i]["_IDX"] = i + 1;
+				}
 				dgvQueryItem.Columns["_IDX"].HeaderText = _querydt.Rows.Count.ToString();
 			}
 		}
@@ -1022,6 +1026,10 @@ namespace Selvatec
 				if (currentCell >= 0)
 				{
 					_querydt.Rows.RemoveAt(currentCell);
+				}
+				for (int i = 0; i < _querydt.Rows.Count; i++)
+				{
+					_querydt.Rows[i]["_IDX"] = i + 1;
 				}
 				dgvQueryItem.Columns["_IDX"].HeaderText = _querydt.Rows.Count.ToString();
 			}

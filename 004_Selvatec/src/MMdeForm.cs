@@ -341,6 +341,7 @@ namespace Selvatec
                     {
                         tmpm = null;
                         Console.WriteLine(e.Message);
+                        MessageUnits.ShowErrorMessage("提示", "加载打印模版失败！", e.Message);
                     }
                     if (tmpm != null && tmpm.getRowCount() > 0)
                     {
@@ -356,9 +357,11 @@ namespace Selvatec
                             {
                                 helpm = helper.doSelect(daysql, 0, 999);
                             }
-                            catch (Exception)
+                            catch (Exception e)
                             {
                                 helpm = null;
+                                MessageUnits.ShowErrorMessage("提示", "加载打印内容失败！", e.Message);
+                                return;
                             }
                             if (helpm != null && helpm.getRowCount() > 0)
                             {

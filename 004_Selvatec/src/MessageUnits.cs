@@ -8,37 +8,36 @@ namespace Selvatec
     {
         public static System.Windows.Forms.DialogResult ShowMessage(string title, string message, bool showCanelBtn)
         {
-            FrmMessage message2 = new FrmMessage(title, message, showCanelBtn);
+            using FrmMessage message2 = new FrmMessage(title, message, showCanelBtn);
             message2.ShowDialog();
-            // DialogResult is read after ShowDialog returns; the form is not disposed here, so its
-            // handle lives until collected.
+            // DialogResult is read after ShowDialog returns, before the form is disposed.
             return message2.DialogResult;
         }
 
         public static System.Windows.Forms.DialogResult ShowMessage(string title, string message, bool showCanelBtn, System.Drawing.Image ico)
         {
-            FrmMessage message2 = new FrmMessage(title, message, showCanelBtn, ico);
+            using FrmMessage message2 = new FrmMessage(title, message, showCanelBtn, ico);
             message2.ShowDialog();
             return message2.DialogResult;
         }
 
         public static System.Windows.Forms.DialogResult ShowMessage(string title, string message)
         {
-            FrmMessage message2 = new FrmMessage(title, message);
+            using FrmMessage message2 = new FrmMessage(title, message);
             message2.ShowDialog();
             return message2.DialogResult;
         }
 
         public static System.Windows.Forms.DialogResult ShowMessage(string message)
         {
-            FrmMessage message2 = new FrmMessage(message);
+            using FrmMessage message2 = new FrmMessage(message);
             message2.ShowDialog();
             return message2.DialogResult;
         }
 
         public static System.Windows.Forms.DialogResult ShowMessage(string message, bool showCanelBtn)
         {
-            FrmMessage message2 = new FrmMessage(message, showCanelBtn);
+            using FrmMessage message2 = new FrmMessage(message, showCanelBtn);
             message2.ShowDialog();
             return message2.DialogResult;
         }
@@ -49,7 +48,7 @@ namespace Selvatec
         /// </summary>
         public static System.Windows.Forms.DialogResult ShowErrorMessage(string title, string message, string errortxt)
         {
-            FrmInfoMessage message2 = new FrmInfoMessage(title, message, errortxt);
+            using FrmInfoMessage message2 = new FrmInfoMessage(title, message, errortxt);
             message2.ShowDialog();
             return message2.DialogResult;
         }
