@@ -341,6 +341,7 @@ namespace Selvatec
                     {
                         tmpm = null;
                         Console.WriteLine(e.Message);
+                        MessageUnits.ShowErrorMessage("提示", "加载打印模版失败！", e.Message);
                     }
                     if (tmpm != null && tmpm.getRowCount() > 0)
                     {
@@ -356,9 +357,11 @@ namespace Selvatec
                             {
                                 helpm = helper.doSelect(daysql, 0, 999);
                             }
-                            catch (Exception)
+                            catch (Exception e)
                             {
                                 helpm = null;
+                                MessageUnits.ShowErrorMessage("提示", "加载打印内容失败！", e.Message);
+                                return;
                             }
                             if (helpm != null && helpm.getRowCount() > 0)
                             {
@@ -1208,6 +1211,13 @@ namespace Selvatec
                     doSelect1(detail1SqlTxt);
                     doSelect2(detail2SqlTxt);
                 }
+            }
+            else
+            {
+                detail1_db.Rows.Clear();
+                detail2_db.Rows.Clear();
+                detail1_dgv.Columns["_IDX"].HeaderText = "0";
+                detail2_dgv.Columns["_IDX"].HeaderText = "0";
             }
         }
     }
