@@ -3,41 +3,43 @@ using System.IO;
 using System.Text;
 using ICSharpCode.SharpZipLib.Zip;
 using JalveRen;
-using Selvatec;
 using Xunit;
 
-/// <summary>AppUnit's update helpers: unzipping a package and reading its info file.</summary>
-public class AppUnitTests
+namespace Selvatec.Tests
 {
-    [Fact]
-    public void UnZip_ExtractsDirectoryEntriesAndFilesInSubfolders()
+    /// <summary>AppUnit's update helpers: unzipping a package and reading its info file.</summary>
+    public class AppUnitTests
     {
-        string dir = Path.Combine(Path.GetTempPath(), "selvatec-unzip-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
-        string zip = Path.Combine(dir, "update.zip");
-        using (ZipOutputStream z = new ZipOutputStream(File.Create(zip)))
+        [Fact]
+        public void UnZip_ExtractsDirectoryEntriesAndFilesInSubfolders()
         {
-            foreach (string name in new[] { "bin/", "bin/a.txt", "b.txt" })
+            string dir = Path.Combine(Path.GetTempPath(), "selvatec-unzip-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string zip = Path.Combine(dir, "update.zip");
+            using (ZipOutputStream z = new ZipOutputStream(File.Create(zip)))
             {
-                z.PutNextEntry(new ZipEntry(name));
-                byte[] data = Encoding.ASCII.GetBytes(name.EndsWith("/") ? "" : name);
-                z.Write(data, 0, data.Length);
+                foreach (string name in new[] { "bin/", "bin/a.txt", "b.txt" })
+                {
+                    z.PutNextEntry(new ZipEntry(name));
+                    byte[] data = Encoding.ASCII.GetBytes(name.EndsWith("/") ? "" : name);
+                    z.Write(data, 0, data.Length);
+                }
             }
+            Assert.True(AppUnit.UnZip(zip, Path.Combine(dir, "out") + Path.DirectorySeparatorChar));
+            Assert.Equal("bin/a.txt", File.ReadAllText(Path.Combine(dir, "out", "bin", "a.txt")));
+            Assert.Equal("b.txt", File.ReadAllText(Path.Combine(dir, "out", "b.txt")));
+            Directory.Delete(dir, true);
         }
-        Assert.True(AppUnit.UnZip(zip, Path.Combine(dir, "out") + Path.DirectorySeparatorChar));
-        Assert.Equal("bin/a.txt", File.ReadAllText(Path.Combine(dir, "out", "bin", "a.txt")));
-        Assert.Equal("b.txt", File.ReadAllText(Path.Combine(dir, "out", "b.txt")));
-        Directory.Delete(dir, true);
-    }
 
-    [Fact]
-    public void GetUpdateInfo_KeepsColonsInTheValue()
-    {
-        string file = Path.GetTempFileName();
-        File.WriteAllText(file, "ver1:2.0\nurl:http://127.0.0.1:8088/update.zip\n", Encoding.GetEncoding("GBK"));
-        ParamCommand pc = AppUnit.getUpdateInfo(file);
-        Assert.Equal("2.0", pc.getValue("ver1"));
-        Assert.Equal("http://127.0.0.1:8088/update.zip", pc.getValue("url"));
-        File.Delete(file);
+        [Fact]
+        public void GetUpdateInfo_KeepsColonsInTheValue()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "ver1:2.0\nurl:http://127.0.0.1:8088/update.zip\n", Encoding.GetEncoding("GBK"));
+            ParamCommand pc = AppUnit.getUpdateInfo(file);
+            Assert.Equal("2.0", pc.getValue("ver1"));
+            Assert.Equal("http://127.0.0.1:8088/update.zip", pc.getValue("url"));
+            File.Delete(file);
+        }
     }
 }
