@@ -4,6 +4,6 @@ set -e
 cd "$(dirname "$0")/.."
 bash scripts/install.sh
 bash scripts/services.sh
-dotnet build 004_Selvatec/Selvatec.csproj -v q -nologo >/dev/null
-cd 004_Selvatec/bin/Debug/net48
+dotnet build Selvatec/Selvatec.csproj -v q -nologo >/dev/null
+cd Selvatec/bin/Debug/net48
 MONO_IOMAP=all exec mono Selvatec.exe "$@"
