@@ -1,35 +1,33 @@
 namespace com.tools
 {
-	using global::System;
-	
-	public partial class FileUitls : global::java.lang.Object
+	public partial class FileUitls : java.lang.Object
 	{
 		public static void CopyFile(string fileName, string newfilename)
 		{
-			global::java.io.File file = new global::java.io.File(fileName);
+			java.io.File file = new java.io.File(fileName);
 			// InflaterInputStream expects zlib-format data; plain or gzip input fails while
 			// reading.
-			global::java.io.BufferedInputStream bufferedInputStream = new global::java.io.BufferedInputStream(new global::java.util.zip.InflaterInputStream(new global::java.io.FileInputStream(file)), 102400);
-			global::java.io.BufferedOutputStream bufferedOutputStream = new global::java.io.BufferedOutputStream(new global::java.io.FileOutputStream(newfilename));
+			java.io.BufferedInputStream input = new java.io.BufferedInputStream(new java.util.zip.InflaterInputStream(new java.io.FileInputStream(file)), 102400);
+			java.io.BufferedOutputStream output = new java.io.BufferedOutputStream(new java.io.FileOutputStream(newfilename));
 			byte[] buffer = new byte[1024];
-			int num;
+			int count;
 			try
 			{
 				while (true)
 				{
-					num = bufferedInputStream.read(buffer);
+					count = input.read(buffer);
 					// read returns -1 only at end of stream, so a zero-length result keeps looping.
-					if (num == -1)
+					if (count == -1)
 					{
 						break;
 					}
-					bufferedOutputStream.write(buffer, 0, num);
+					output.write(buffer, 0, count);
 				}
 			}
 			finally
 			{
-				bufferedInputStream.close();
-				bufferedOutputStream.close();
+				input.close();
+				output.close();
 			}
 			// java.io.File.delete returns false instead of throwing on failure.
 			file.delete();
