@@ -1,19 +1,11 @@
 namespace com.tools
 {
-   using System;
-   
    public class DesUitls : java.lang.Object
    {
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      
-      [IKVM.Attributes.LineNumberTable(7)]
       public DesUitls()
       {
       }
       
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      
-      [IKVM.Attributes.LineNumberTable(new byte[] {159, 155, 103, 107, 103, 135, 111, 136, 102, 104, 138, 105, 140, 238, 55, 236, 75, 159, 45, 97})]
       public static string MD5(string s)
       {
             try
@@ -30,7 +22,7 @@ namespace com.tools
                     }
                     hexValue.append(java.lang.Integer.toHexString(val));
                 }
-                return java.lang.String.newhelper(hexValue.toString());
+                return hexValue.toString();
             }
             catch (java.lang.Exception)
             {
@@ -38,10 +30,6 @@ namespace com.tools
             }
       }
       
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      
-      [IKVM.Attributes.LineNumberTable(new byte[] {159, 178, 159, 24, 107, 104, 130, 127, 0, 127, 34, 159, 29, 105, 159, 
-        41, 98, 103})]
       public static string encrypt(string str)
       {
             javax.crypto.spec.SecretKeySpec keySpec = new javax.crypto.spec.SecretKeySpec(new byte[]{0, 0, 0, 0, 0, 0, 0, 0}, "DES");
@@ -68,9 +56,6 @@ namespace com.tools
             }
       }
       
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      
-      [IKVM.Attributes.LineNumberTable(new byte[] {6, 159, 24, 107, 136, 104, 159, 37, 98, 103})]
       public static string encryptbyte(byte[] str)
       {
             javax.crypto.spec.SecretKeySpec keySpec = new javax.crypto.spec.SecretKeySpec(new byte[]{0, 0, 0, 0, 0, 0, 0, 0}, "DES");
@@ -88,9 +73,6 @@ namespace com.tools
             }
       }
       
-      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      
-      [IKVM.Attributes.LineNumberTable(new byte[] {22, 127, 24, 167, 107, 104, 136, 159, 40, 130, 135})]
       public static string decrypt(string str)
       {
             javax.crypto.spec.SecretKeySpec keySpec = new javax.crypto.spec.SecretKeySpec(new byte[]{0, 0, 0, 0, 0, 0, 0, 0}, "DES");

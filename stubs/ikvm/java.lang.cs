@@ -2,22 +2,6 @@
 // Only the called members, doing the real work through .NET.
 using System.Text;
 
-namespace IKVM.Attributes
-{
-    [System.AttributeUsage(System.AttributeTargets.All)]
-    public sealed class ThrowsAttribute : System.Attribute
-    {
-        public ThrowsAttribute(string[] classes) { }
-    }
-
-    [System.AttributeUsage(System.AttributeTargets.All)]
-    public sealed class LineNumberTableAttribute : System.Attribute
-    {
-        public LineNumberTableAttribute(ushort line) { }
-        public LineNumberTableAttribute(byte[] table) { }
-    }
-}
-
 namespace java.lang
 {
     public class Object { }
@@ -47,8 +31,6 @@ namespace java.lang
         public static byte[] instancehelper_getBytes(string s) => DefaultCharset.GetBytes(s);
 
         public static byte[] instancehelper_getBytes(string s, string charsetName) => Charset(charsetName).GetBytes(s);
-
-        public static string newhelper(string s) => new string(s.ToCharArray());
 
         public static string newhelper(byte[] bytes) => DefaultCharset.GetString(bytes);
 
