@@ -11,7 +11,7 @@ namespace RennoVel
     }
 }
 
-// 004 引用此命名空间; 没有类型的命名空间不会写进程序集,故留一个内部类
+// Selvatec 引用此命名空间; 没有类型的命名空间不会写进程序集,故留一个内部类
 namespace RennoVel.Controls
 {
     internal static class NamespaceHolder
