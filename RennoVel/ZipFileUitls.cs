@@ -15,18 +15,18 @@ namespace RennoVel {
         /// </summary>
         public static ParamCommand getConfig(string opid) {
             ParamCommand param = new ParamCommand();
-            string ZipFilenameToAdd = DefaultNPParam.zxzippath + opid + ".zip";
+            string zipPath = DefaultNPParam.zxzippath + opid + ".zip";
             string entryname = "config";
-            using (FileStream fs = new FileStream(ZipFilenameToAdd, FileMode.Open)) {
+            using (FileStream fs = new FileStream(zipPath, FileMode.Open)) {
                 using (ZipFile z = new ZipFile(fs)) {
                     ZipEntry zipEntry = z.GetEntry(entryname);
                     if (zipEntry != null) {
                         using (Stream sm = z.GetInputStream(zipEntry)) {
                             // Entries are GBK text; reading them with another encoding would
                             // garble non-ASCII names and values.
-                            StreamReader basemR = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
+                            StreamReader reader = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
                             string aline;
-                            while ((aline = basemR.ReadLine()) != null) {
+                            while ((aline = reader.ReadLine()) != null) {
                                 aline = aline.Trim();
                                 if (aline.Length > 0) {
                                     // A line without a colon throws on index 1, and any text after
@@ -43,19 +43,19 @@ namespace RennoVel {
         }
 
         public static string[] getTableColumn(string opid, string searchname) {
-            string ZipFilenameToAdd = DefaultNPParam.zxzippath + opid + ".zip";
-            using (FileStream fs = new FileStream(ZipFilenameToAdd, FileMode.Open)) {
+            string zipPath = DefaultNPParam.zxzippath + opid + ".zip";
+            using (FileStream fs = new FileStream(zipPath, FileMode.Open)) {
                 using (ZipFile z = new ZipFile(fs)) {
                     ZipEntry zipEntry = z.GetEntry(searchname);
                     if (zipEntry != null) {
                         using (Stream sm = z.GetInputStream(zipEntry)) {
-                            StreamReader basemR = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
+                            StreamReader reader = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
                             string aline;
-                            while ((aline = basemR.ReadLine()) != null) {
+                            while ((aline = reader.ReadLine()) != null) {
                                 // Tags must start the line with no leading spaces, because
                                 // matching happens before trimming.
                                 if (aline.StartsWith("<table>")) {
-                                    while ((aline = basemR.ReadLine()) != null) {
+                                    while ((aline = reader.ReadLine()) != null) {
                                         if (aline.StartsWith("</table>")) {
                                             break;
                                         }
@@ -85,17 +85,17 @@ namespace RennoVel {
         /// </summary>
         public static IList<MyRule> getRule(string opid, string searchname) {
             IList<MyRule> rules = new List<MyRule>();
-            string ZipFilenameToAdd = DefaultNPParam.zxzippath + opid + ".zip";
-            using (FileStream fs = new FileStream(ZipFilenameToAdd, FileMode.Open)) {
+            string zipPath = DefaultNPParam.zxzippath + opid + ".zip";
+            using (FileStream fs = new FileStream(zipPath, FileMode.Open)) {
                 using (ZipFile z = new ZipFile(fs)) {
                     ZipEntry zipEntry = z.GetEntry(searchname);
                     if (zipEntry != null) {
                         using (Stream sm = z.GetInputStream(zipEntry)) {
-                            StreamReader basemR = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
+                            StreamReader reader = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
                             IList<string> templist = new List<string>();
                             string aline;
                             string templine = "";
-                            while ((aline = basemR.ReadLine()) != null) {
+                            while ((aline = reader.ReadLine()) != null) {
                                 if (aline.StartsWith("<rule>")) {
                                     // A new rule starts with an empty buffer; lines outside any
                                     // rule tags are still appended and end up in the next rule
@@ -155,17 +155,17 @@ namespace RennoVel {
         /// </summary>
         public static IList<string> getQueryColumn(string opid, string searchname) {
             IList<string> qlist = new List<string>();
-            string ZipFilenameToAdd = DefaultNPParam.zxzippath + opid + ".zip";
-            using (FileStream fs = new FileStream(ZipFilenameToAdd, FileMode.Open)) {
+            string zipPath = DefaultNPParam.zxzippath + opid + ".zip";
+            using (FileStream fs = new FileStream(zipPath, FileMode.Open)) {
                 using (ZipFile z = new ZipFile(fs)) {
                     ZipEntry zipEntry = z.GetEntry(searchname);
                     if (zipEntry != null) {
                         using (Stream sm = z.GetInputStream(zipEntry)) {
-                            StreamReader basemR = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
+                            StreamReader reader = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
                             string aline;
-                            while ((aline = basemR.ReadLine()) != null) {
+                            while ((aline = reader.ReadLine()) != null) {
                                 if (aline.StartsWith("<querycolumns>")) {
-                                    while ((aline = basemR.ReadLine()) != null) {
+                                    while ((aline = reader.ReadLine()) != null) {
                                         if (aline.StartsWith("</querycolumns>")) {
                                             break;
                                         }
@@ -197,17 +197,17 @@ namespace RennoVel {
         /// </summary>
         public static IList<DBColumnDisplayInfo> getFormColumn(string opid, string searchname) {
             IList<DBColumnDisplayInfo> qlist = new List<DBColumnDisplayInfo>();
-            string ZipFilenameToAdd = DefaultNPParam.zxzippath + opid + ".zip";
-            using (FileStream fs = new FileStream(ZipFilenameToAdd, FileMode.Open)) {
+            string zipPath = DefaultNPParam.zxzippath + opid + ".zip";
+            using (FileStream fs = new FileStream(zipPath, FileMode.Open)) {
                 using (ZipFile z = new ZipFile(fs)) {
                     ZipEntry zipEntry = z.GetEntry(searchname);
                     if (zipEntry != null) {
                         using (Stream sm = z.GetInputStream(zipEntry)) {
-                            StreamReader basemR = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
+                            StreamReader reader = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
                             string aline;
-                            while ((aline = basemR.ReadLine()) != null) {
+                            while ((aline = reader.ReadLine()) != null) {
                                 if (aline.StartsWith("<form>")) {
-                                    while ((aline = basemR.ReadLine()) != null) {
+                                    while ((aline = reader.ReadLine()) != null) {
                                         if (aline.StartsWith("</form>")) {
                                             break;
                                         }
@@ -215,19 +215,19 @@ namespace RennoVel {
                                         if (aline.Length > 0) {
                                             DBColumnDisplayInfo info = readOneColumn(aline);
                                             if (info != null) {
-                                                int isadd = 0;
+                                                int duplicate = 0;
                                                 foreach (DBColumnDisplayInfo d1 in qlist) {
                                                     // Only the first definition of a column name is
                                                     // kept; later lines with the same name are skipped
                                                     // so a duplicated field never reaches the form
                                                     // twice.
                                                     if (d1.getColname().Equals(info.getColname())) {
-                                                        isadd = 1;
+                                                        duplicate = 1;
                                                         break;
                                                     }
                                                 }
                                                 // 加载重复字段报错的问题
-                                                if (isadd == 0) {
+                                                if (duplicate == 0) {
                                                     qlist.Add(info);
                                                 }
                                             }
