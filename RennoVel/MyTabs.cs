@@ -504,7 +504,7 @@ namespace RennoVel {
                     // tab leaves the active one as it is.
                     if (myTabButton == _activeMyTabButton && idx < _myTabButtons.Count) {
                         _myTabButtons[idx].Actived = true;
-                        _activeMyTabButton = ((MyTabButton)_myTabButtons[idx]);
+                        _activeMyTabButton = _myTabButtons[idx];
                         try {
                             _activePanel = _myTabPanels[idx];
                             _activePanel.Visible = true;
@@ -517,7 +517,7 @@ namespace RennoVel {
                         int last = _myTabButtons.Count - 1;
                         if (last >= 0) {
                             _myTabButtons[last].Actived = true;
-                            _activeMyTabButton = ((MyTabButton)_myTabButtons[last]);
+                            _activeMyTabButton = _myTabButtons[last];
                             try {
                                 _activePanel = _myTabPanels[last];
                                 _activePanel.Visible = true;
@@ -541,20 +541,20 @@ namespace RennoVel {
         private int GetTabsWidth() {
             int width = 0;
             for (int i = 0; i < _myTabButtons.Count; i++) {
-                width += ((MyTabButton)_myTabButtons[i]).Width;
+                width += _myTabButtons[i].Width;
             }
             return width;
         }
 
         /*****************检测指定ID所对应的Tab是否存在*****************/
         public Boolean CheckTab(string opid) {
-            Boolean blnIrExist = false;
+            Boolean exists = false;
             for (int i = 0; i < _myTabButtons.Count; i++) {
-                MyTabButton myTabButton = (MyTabButton)_myTabButtons[i];
+                MyTabButton myTabButton = _myTabButtons[i];
                 // Opid must not be null on any button checked before a match, because Equals is
                 // called on it.
                 if (myTabButton.Opid.Equals(opid)) {
-                    blnIrExist = true;
+                    exists = true;
 
                     //取消原先的激活状态
                     if (_activeMyTabButton != null) {
@@ -580,12 +580,12 @@ namespace RennoVel {
                     ReDraw();
                     this.Refresh();
                     if (TabChanged != null) {
-                        TabChanged(((MyTabButton)_myTabButtons[i]), new EventArgs());
+                        TabChanged(_myTabButtons[i], new EventArgs());
                     }
                     break;
                 }
             }
-            return blnIrExist;
+            return exists;
         }
 
         /*****************添加一个TabButton*****************/
