@@ -31,8 +31,7 @@ namespace RennoVel
             this.BackColor = _parentItem.ItemBackColor;
             // Classid 0 is the top level and gets the right-hand expand icon; any other level gets
             // the left tree icon instead.
-            Int32 c = _parentItem.Classid;
-            if (c == 0)
+            if (_parentItem.Classid == 0)
             {
                 _rigthImage = _parentItem.RightIco;
                 _tree = null;
@@ -123,14 +122,14 @@ namespace RennoVel
             var titleFont = _parentItem.TitleFont;
             e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
             //第一阶和第二阶 文字偏右
-            Int32 xfi = 30;
+            Int32 textX = 30;
             // Icons are chosen here on every paint rather than in the constructor, so the open or
             // closed state follows ShowContentPanel. Text x offset: level 0 uses 50, level 1 uses
             // 55, level 2 and deeper use 68.
             switch (_parentItem.Classid)
             {
                 case 1:
-                    xfi = 55;
+                    textX = 55;
                     //标题为第一级别显示节点缩放图示
                     _rigthImage = null;
                     // A level item without sub-items shows no tree icon, since there is nothing to
@@ -145,7 +144,7 @@ namespace RennoVel
                     }
                     break;
                 case 2:
-                    xfi = 68;
+                    textX = 68;
                     //标题为第二级别隐藏右边压缩图标就显示节点树图标
                     _rigthImage = null;
                     if (_parentItem.SubItem.Count <= 0)
@@ -160,10 +159,10 @@ namespace RennoVel
                 case 0:
                     _tree = null;
                     _rigthImage = _parentItem.ShowContentPanel ? _parentItem.RightIcoOpen : _parentItem.RightIco;
-                    xfi = 50;
+                    textX = 50;
                     break;
                 default:
-                    xfi = 68;
+                    textX = 68;
                     //标题为第二级别隐藏右边压缩图标就显示节点树图标
                     _rigthImage = null;
                     if (_parentItem.SubItem.Count <= 0)
@@ -179,15 +178,15 @@ namespace RennoVel
 
             }
             // Centres the text vertically, e.g. height 40 with a font height of 16 gives y = 12.
-            var point = new Point(xfi, (ClientRectangle.Height - titleFont.Height) / 2);
-            var fc = this.ForeColor;
+            var point = new Point(textX, (ClientRectangle.Height - titleFont.Height) / 2);
+            var textColor = this.ForeColor;
 
             if (_parentItem.Classid == 0)
             {
                 // Top-level captions are always drawn white, whatever ForeColor is set.
-                fc = Color.White;
+                textColor = Color.White;
             }
-            TextRenderer.DrawText(e.Graphics, this._caption, titleFont, point, fc);
+            TextRenderer.DrawText(e.Graphics, this._caption, titleFont, point, textColor);
             //绘制右图
             if (_rigthImage != null)
             {
@@ -204,7 +203,7 @@ namespace RennoVel
             {
                 // The item image sits left of the text: 28 px before it at level 0 (50 gives 22),
                 // 20 px before it otherwise (55 gives 35).
-                e.Graphics.DrawImage(this._parentItem.ItemImage, _parentItem.Classid == 0 ? xfi - 28 : xfi - 20, (ClientRectangle.Height - _parentItem.ItemImage.Height) / 2, this._parentItem.ItemImage.Width, this._parentItem.ItemImage.Height);
+                e.Graphics.DrawImage(this._parentItem.ItemImage, _parentItem.Classid == 0 ? textX - 28 : textX - 20, (ClientRectangle.Height - _parentItem.ItemImage.Height) / 2, this._parentItem.ItemImage.Width, this._parentItem.ItemImage.Height);
             }
             //绘制底线
             var myPen = new System.Drawing.Pen(Color.White, 1);
