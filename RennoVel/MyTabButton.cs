@@ -190,7 +190,7 @@ namespace RennoVel
         }
 
         /// <summary>
-        /// 获得setting置关闭按钮的鼠标Hover图片
+        /// 获取或设置关闭按钮的鼠标Hover图片
         /// </summary>
         public Image CloseBtnHoverImage
         {
@@ -203,7 +203,7 @@ namespace RennoVel
         }
 
         /// <summary>
-        /// 获得setting置关闭按钮的默认图片
+        /// 获取或设置关闭按钮的默认图片
         /// </summary>
         public Image CloseBtnDefaultImage
         {
@@ -1014,7 +1014,7 @@ namespace RennoVel
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
 
             Size textSize = getTextSize(_Caption);
-            Font usertFont = _Actived ? _ActivedTextFont : _TextFont;
+            Font textFont = _Actived ? _ActivedTextFont : _TextFont;
             SolidBrush brush = new SolidBrush(this.ForeColor);
             Point ptStart = new Point(_tabImage == null ? 3 : _tabImage.Width + 3, this.ClientRectangle.Height - ptSize.Height + MyTabButton.DoubleToInt((ptSize.Height - textSize.Height) / 2));
             switch (_Alignment)
@@ -1041,13 +1041,13 @@ namespace RennoVel
                 Point ptTmp = ptStart;
                 foreach (char tmpc in textAry)
                 {
-                    g.DrawString(tmpc.ToString(), usertFont, brush, ptTmp, _stringformat);
+                    g.DrawString(tmpc.ToString(), textFont, brush, ptTmp, _stringformat);
                     ptTmp = new Point(ptTmp.X, ptTmp.Y + textSize.Height + _textSpace);
                 }
             }
             else
             {
-                g.DrawString(_Caption, usertFont, brush, ptStart, _stringformat);
+                g.DrawString(_Caption, textFont, brush, ptStart, _stringformat);
             }
             brush.Dispose();
             _stringformat.Dispose();
