@@ -205,12 +205,12 @@ namespace RennoVel
             {
                 // Nested items live inside their parent's content area rather than in _mainPanel,
                 // and they take the level number one deeper than the parent.
-                ItemPanel _tempitem = getItem(_parentid);
-                _item.PartentItem = _tempitem;
-                _item.Classid = _tempitem.Classid + 1;
+                ItemPanel parentItem = getItem(_parentid);
+                _item.PartentItem = parentItem;
+                _item.Classid = parentItem.Classid + 1;
                 _item.BackColor = Color.White;
                 _item.ItemBackColor = Color.White;
-                _tempitem.AddItem(_item);
+                parentItem.AddItem(_item);
             }
             _subItems.Add(_item);
             this.RedrawBands();
@@ -222,17 +222,17 @@ namespace RennoVel
         /// </summary>
         private ItemPanel getItem(string _id)
         {
-            ItemPanel _tempItem = null;
+            ItemPanel found = null;
             for (int i = 0; i < _subItems.Count; i++)
             {
                 ItemPanel _item = _subItems[i];
                 if (_item.Id == _id)
                 {
-                    _tempItem = _item;
+                    found = _item;
                     break;
                 }
             }
-            return _tempItem;
+            return found;
         }
 
         public void RedrawBands()
