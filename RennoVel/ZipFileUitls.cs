@@ -92,35 +92,35 @@ namespace RennoVel {
                     if (zipEntry != null) {
                         using (Stream sm = z.GetInputStream(zipEntry)) {
                             StreamReader reader = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
-                            IList<string> templist = new List<string>();
+                            IList<string> ruleLines = new List<string>();
                             string aline;
-                            string templine = "";
+                            string ruleLine = "";
                             while ((aline = reader.ReadLine()) != null) {
                                 if (aline.StartsWith("<rule>")) {
                                     // A new rule starts with an empty buffer; lines outside any
                                     // rule tags are still appended and end up in the next rule
                                     // that closes.
-                                    templine = "";
+                                    ruleLine = "";
                                     continue;
                                 } else if (aline.StartsWith("</rule>")) {
                                     // Closing tags are matched before trimming, so an indented
                                     // closing tag is read as content rather than ending the rule.
-                                    templist.Add(templine);
+                                    ruleLines.Add(ruleLine);
                                     continue;
                                 }
                                 aline = aline.Trim();
                                 if (aline.Length > 0) {
                                     // Lines between rule tags are joined as name|qx|value|; the
                                     // trailing bar leaves an empty last piece when split.
-                                    if (string.IsNullOrEmpty(templine)) {
-                                        templine = aline + "|";
+                                    if (string.IsNullOrEmpty(ruleLine)) {
+                                        ruleLine = aline + "|";
                                     } else {
-                                        templine = templine + aline + "|";
+                                        ruleLine = ruleLine + aline + "|";
                                     }
                                 }
                             }
-                            for (int i = 0; i < templist.Count; i++) {
-                                string t = templist[i];
+                            for (int i = 0; i < ruleLines.Count; i++) {
+                                string t = ruleLines[i];
                                 // Split always gives at least one piece, so every collected rule
                                 // produces a MyRule, even an empty one; fields left empty stay
                                 // unset.
@@ -196,7 +196,7 @@ namespace RennoVel {
         /// parse.
         /// </summary>
         public static IList<DBColumnDisplayInfo> getFormColumn(string opid, string searchname) {
-            IList<DBColumnDisplayInfo> qlist = new List<DBColumnDisplayInfo>();
+            IList<DBColumnDisplayInfo> columns = new List<DBColumnDisplayInfo>();
             string zipPath = DefaultNPParam.zxzippath + opid + ".zip";
             using (FileStream fs = new FileStream(zipPath, FileMode.Open)) {
                 using (ZipFile z = new ZipFile(fs)) {
@@ -216,7 +216,7 @@ namespace RennoVel {
                                             DBColumnDisplayInfo info = readOneColumn(aline);
                                             if (info != null) {
                                                 int duplicate = 0;
-                                                foreach (DBColumnDisplayInfo d1 in qlist) {
+                                                foreach (DBColumnDisplayInfo d1 in columns) {
                                                     // Only the first definition of a column name is
                                                     // kept; later lines with the same name are skipped
                                                     // so a duplicated field never reaches the form
@@ -228,7 +228,7 @@ namespace RennoVel {
                                                 }
                                                 // 加载重复字段报错的问题
                                                 if (duplicate == 0) {
-                                                    qlist.Add(info);
+                                                    columns.Add(info);
                                                 }
                                             }
                                         }
@@ -242,7 +242,7 @@ namespace RennoVel {
                     }
                 }
             }
-            return qlist;
+            return columns;
         }
 
         private static DBColumnDisplayInfo readOneColumn(string line) {
