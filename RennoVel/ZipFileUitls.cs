@@ -15,18 +15,18 @@ namespace RennoVel {
         /// </summary>
         public static ParamCommand getConfig(string opid) {
             ParamCommand param = new ParamCommand();
-            string ZipFilenameToAdd = DefaultNPParam.zxzippath + opid + ".zip";
+            string zipPath = DefaultNPParam.zxzippath + opid + ".zip";
             string entryname = "config";
-            using (FileStream fs = new FileStream(ZipFilenameToAdd, FileMode.Open)) {
+            using (FileStream fs = new FileStream(zipPath, FileMode.Open)) {
                 using (ZipFile z = new ZipFile(fs)) {
                     ZipEntry zipEntry = z.GetEntry(entryname);
                     if (zipEntry != null) {
                         using (Stream sm = z.GetInputStream(zipEntry)) {
                             // Entries are GBK text; reading them with another encoding would
                             // garble non-ASCII names and values.
-                            StreamReader basemR = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
+                            StreamReader reader = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
                             string aline;
-                            while ((aline = basemR.ReadLine()) != null) {
+                            while ((aline = reader.ReadLine()) != null) {
                                 aline = aline.Trim();
                                 if (aline.Length > 0) {
                                     // A line without a colon throws on index 1, and any text after
@@ -43,19 +43,19 @@ namespace RennoVel {
         }
 
         public static string[] getTableColumn(string opid, string searchname) {
-            string ZipFilenameToAdd = DefaultNPParam.zxzippath + opid + ".zip";
-            using (FileStream fs = new FileStream(ZipFilenameToAdd, FileMode.Open)) {
+            string zipPath = DefaultNPParam.zxzippath + opid + ".zip";
+            using (FileStream fs = new FileStream(zipPath, FileMode.Open)) {
                 using (ZipFile z = new ZipFile(fs)) {
                     ZipEntry zipEntry = z.GetEntry(searchname);
                     if (zipEntry != null) {
                         using (Stream sm = z.GetInputStream(zipEntry)) {
-                            StreamReader basemR = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
+                            StreamReader reader = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
                             string aline;
-                            while ((aline = basemR.ReadLine()) != null) {
+                            while ((aline = reader.ReadLine()) != null) {
                                 // Tags must start the line with no leading spaces, because
                                 // matching happens before trimming.
                                 if (aline.StartsWith("<table>")) {
-                                    while ((aline = basemR.ReadLine()) != null) {
+                                    while ((aline = reader.ReadLine()) != null) {
                                         if (aline.StartsWith("</table>")) {
                                             break;
                                         }
@@ -85,42 +85,42 @@ namespace RennoVel {
         /// </summary>
         public static IList<MyRule> getRule(string opid, string searchname) {
             IList<MyRule> rules = new List<MyRule>();
-            string ZipFilenameToAdd = DefaultNPParam.zxzippath + opid + ".zip";
-            using (FileStream fs = new FileStream(ZipFilenameToAdd, FileMode.Open)) {
+            string zipPath = DefaultNPParam.zxzippath + opid + ".zip";
+            using (FileStream fs = new FileStream(zipPath, FileMode.Open)) {
                 using (ZipFile z = new ZipFile(fs)) {
                     ZipEntry zipEntry = z.GetEntry(searchname);
                     if (zipEntry != null) {
                         using (Stream sm = z.GetInputStream(zipEntry)) {
-                            StreamReader basemR = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
-                            IList<string> templist = new List<string>();
+                            StreamReader reader = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
+                            IList<string> ruleLines = new List<string>();
                             string aline;
-                            string templine = "";
-                            while ((aline = basemR.ReadLine()) != null) {
+                            string ruleLine = "";
+                            while ((aline = reader.ReadLine()) != null) {
                                 if (aline.StartsWith("<rule>")) {
                                     // A new rule starts with an empty buffer; lines outside any
                                     // rule tags are still appended and end up in the next rule
                                     // that closes.
-                                    templine = "";
+                                    ruleLine = "";
                                     continue;
                                 } else if (aline.StartsWith("</rule>")) {
                                     // Closing tags are matched before trimming, so an indented
                                     // closing tag is read as content rather than ending the rule.
-                                    templist.Add(templine);
+                                    ruleLines.Add(ruleLine);
                                     continue;
                                 }
                                 aline = aline.Trim();
                                 if (aline.Length > 0) {
                                     // Lines between rule tags are joined as name|qx|value|; the
                                     // trailing bar leaves an empty last piece when split.
-                                    if (string.IsNullOrEmpty(templine)) {
-                                        templine = aline + "|";
+                                    if (string.IsNullOrEmpty(ruleLine)) {
+                                        ruleLine = aline + "|";
                                     } else {
-                                        templine = templine + aline + "|";
+                                        ruleLine = ruleLine + aline + "|";
                                     }
                                 }
                             }
-                            for (int i = 0; i < templist.Count; i++) {
-                                string t = templist[i];
+                            for (int i = 0; i < ruleLines.Count; i++) {
+                                string t = ruleLines[i];
                                 // Split always gives at least one piece, so every collected rule
                                 // produces a MyRule, even an empty one; fields left empty stay
                                 // unset.
@@ -155,17 +155,17 @@ namespace RennoVel {
         /// </summary>
         public static IList<string> getQueryColumn(string opid, string searchname) {
             IList<string> qlist = new List<string>();
-            string ZipFilenameToAdd = DefaultNPParam.zxzippath + opid + ".zip";
-            using (FileStream fs = new FileStream(ZipFilenameToAdd, FileMode.Open)) {
+            string zipPath = DefaultNPParam.zxzippath + opid + ".zip";
+            using (FileStream fs = new FileStream(zipPath, FileMode.Open)) {
                 using (ZipFile z = new ZipFile(fs)) {
                     ZipEntry zipEntry = z.GetEntry(searchname);
                     if (zipEntry != null) {
                         using (Stream sm = z.GetInputStream(zipEntry)) {
-                            StreamReader basemR = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
+                            StreamReader reader = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
                             string aline;
-                            while ((aline = basemR.ReadLine()) != null) {
+                            while ((aline = reader.ReadLine()) != null) {
                                 if (aline.StartsWith("<querycolumns>")) {
-                                    while ((aline = basemR.ReadLine()) != null) {
+                                    while ((aline = reader.ReadLine()) != null) {
                                         if (aline.StartsWith("</querycolumns>")) {
                                             break;
                                         }
@@ -196,18 +196,18 @@ namespace RennoVel {
         /// parse.
         /// </summary>
         public static IList<DBColumnDisplayInfo> getFormColumn(string opid, string searchname) {
-            IList<DBColumnDisplayInfo> qlist = new List<DBColumnDisplayInfo>();
-            string ZipFilenameToAdd = DefaultNPParam.zxzippath + opid + ".zip";
-            using (FileStream fs = new FileStream(ZipFilenameToAdd, FileMode.Open)) {
+            IList<DBColumnDisplayInfo> columns = new List<DBColumnDisplayInfo>();
+            string zipPath = DefaultNPParam.zxzippath + opid + ".zip";
+            using (FileStream fs = new FileStream(zipPath, FileMode.Open)) {
                 using (ZipFile z = new ZipFile(fs)) {
                     ZipEntry zipEntry = z.GetEntry(searchname);
                     if (zipEntry != null) {
                         using (Stream sm = z.GetInputStream(zipEntry)) {
-                            StreamReader basemR = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
+                            StreamReader reader = new StreamReader(sm, System.Text.Encoding.GetEncoding("GBK"));
                             string aline;
-                            while ((aline = basemR.ReadLine()) != null) {
+                            while ((aline = reader.ReadLine()) != null) {
                                 if (aline.StartsWith("<form>")) {
-                                    while ((aline = basemR.ReadLine()) != null) {
+                                    while ((aline = reader.ReadLine()) != null) {
                                         if (aline.StartsWith("</form>")) {
                                             break;
                                         }
@@ -215,20 +215,20 @@ namespace RennoVel {
                                         if (aline.Length > 0) {
                                             DBColumnDisplayInfo info = readOneColumn(aline);
                                             if (info != null) {
-                                                int isadd = 0;
-                                                foreach (DBColumnDisplayInfo d1 in qlist) {
+                                                int duplicate = 0;
+                                                foreach (DBColumnDisplayInfo d1 in columns) {
                                                     // Only the first definition of a column name is
                                                     // kept; later lines with the same name are skipped
                                                     // so a duplicated field never reaches the form
                                                     // twice.
                                                     if (d1.getColname().Equals(info.getColname())) {
-                                                        isadd = 1;
+                                                        duplicate = 1;
                                                         break;
                                                     }
                                                 }
                                                 // 加载重复字段报错的问题
-                                                if (isadd == 0) {
-                                                    qlist.Add(info);
+                                                if (duplicate == 0) {
+                                                    columns.Add(info);
                                                 }
                                             }
                                         }
@@ -242,7 +242,7 @@ namespace RennoVel {
                     }
                 }
             }
-            return qlist;
+            return columns;
         }
 
         private static DBColumnDisplayInfo readOneColumn(string line) {
