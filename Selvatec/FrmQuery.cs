@@ -616,168 +616,167 @@ namespace Selvatec
 		private string GetWhere(DataGridViewRow dgvr)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			string value = dgvr.Cells["OPERATION1"].Value.ToString();
-			string value2 = dgvr.Cells["OPERATION0"].Value.ToString();
-			string value3 = dgvr.Cells["COLNAME"].Value.ToString();
-			string value4 = dgvr.Cells["COLTYPE"].Value.ToString();
-			string value5 = dgvr.Cells["VALUES1"].Value.ToString();
-			string value6 = dgvr.Cells["VALUES2"].Value.ToString();
-			string value7 = dgvr.Cells["OPERATION2"].Value.ToString();
+			string openBrackets = dgvr.Cells["OPERATION1"].Value.ToString();
+			string operation = dgvr.Cells["OPERATION0"].Value.ToString();
+			string colname = dgvr.Cells["COLNAME"].Value.ToString();
+			string coltype = dgvr.Cells["COLTYPE"].Value.ToString();
+			string values1 = dgvr.Cells["VALUES1"].Value.ToString();
+			string values2 = dgvr.Cells["VALUES2"].Value.ToString();
+			string closeBrackets = dgvr.Cells["OPERATION2"].Value.ToString();
 			// Single quotes are doubled for values placed inside '...'. For example, O'Brien
 			// becomes 'O''Brien'.
-			string quotedValue5 = value5.Replace("'", "''");
-			string quotedValue6 = value6.Replace("'", "''");
+			string quotedValues1 = values1.Replace("'", "''");
+			string quotedValues2 = values2.Replace("'", "''");
 			// For types other than varchar and date, FormatLiteral decides whether the value goes
 			// in bare, as a number, or quoted, as text.
-			string literalValue5 = FormatLiteral(value5);
-			string literalValue6 = FormatLiteral(value6);
-			if (!string.IsNullOrEmpty(value))
+			string literalValues1 = FormatLiteral(values1);
+			string literalValues2 = FormatLiteral(values2);
+			if (!string.IsNullOrEmpty(openBrackets))
 			{
-				stringBuilder.Append(" " + value);
+				stringBuilder.Append(" " + openBrackets);
 			}
-			string text = value2;
-			if (text != null)
+			if (operation != null)
 			{
-				switch (text)
+				switch (operation)
 				{
 				case "等于":
-					stringBuilder.Append(" " + value3 + " =");
-					switch (value4)
+					stringBuilder.Append(" " + colname + " =");
+					switch (coltype)
 					{
 					case "varchar":
-						stringBuilder.Append(" '" + quotedValue5 + "' ");
+						stringBuilder.Append(" '" + quotedValues1 + "' ");
 						break;
 					case "date":
-						stringBuilder.Append(" date'" + quotedValue5 + "' ");
+						stringBuilder.Append(" date'" + quotedValues1 + "' ");
 						break;
 					default:
-						stringBuilder.Append(" " + literalValue5 + " ");
+						stringBuilder.Append(" " + literalValues1 + " ");
 						break;
 					}
 					break;
 				// Between uses both values. VALUES2 is read only here.
 				case "范围介于":
-					stringBuilder.Append(" " + value3 + " between");
-					switch (value4)
+					stringBuilder.Append(" " + colname + " between");
+					switch (coltype)
 					{
 					case "varchar":
-						stringBuilder.Append(" '" + quotedValue5 + "' and '" + quotedValue6 + "' ");
+						stringBuilder.Append(" '" + quotedValues1 + "' and '" + quotedValues2 + "' ");
 						break;
 					case "date":
-						stringBuilder.Append(" date'" + quotedValue5 + "' and date'" + quotedValue6 + "' ");
+						stringBuilder.Append(" date'" + quotedValues1 + "' and date'" + quotedValues2 + "' ");
 						break;
 					default:
-						stringBuilder.Append(" " + literalValue5 + " and " + literalValue6 + " ");
+						stringBuilder.Append(" " + literalValues1 + " and " + literalValues2 + " ");
 						break;
 					}
 					break;
 				case "不等于":
-					stringBuilder.Append(" " + value3 + " <>");
-					switch (value4)
+					stringBuilder.Append(" " + colname + " <>");
+					switch (coltype)
 					{
 					case "varchar":
-						stringBuilder.Append(" '" + quotedValue5 + "'");
+						stringBuilder.Append(" '" + quotedValues1 + "'");
 						break;
 					case "date":
-						stringBuilder.Append(" date'" + quotedValue5 + "' ");
+						stringBuilder.Append(" date'" + quotedValues1 + "' ");
 						break;
 					default:
-						stringBuilder.Append(" " + literalValue5);
+						stringBuilder.Append(" " + literalValues1);
 						break;
 					}
 					break;
 				case "大于":
-					stringBuilder.Append(" " + value3 + " >");
-					switch (value4)
+					stringBuilder.Append(" " + colname + " >");
+					switch (coltype)
 					{
 					case "varchar":
-						stringBuilder.Append(" '" + quotedValue5 + "'");
+						stringBuilder.Append(" '" + quotedValues1 + "'");
 						break;
 					case "date":
-						stringBuilder.Append(" date'" + quotedValue5 + "' ");
+						stringBuilder.Append(" date'" + quotedValues1 + "' ");
 						break;
 					default:
-						stringBuilder.Append(" " + literalValue5);
+						stringBuilder.Append(" " + literalValues1);
 						break;
 					}
 					break;
 				case "大于等于":
-					stringBuilder.Append(" " + value3 + " >=");
-					switch (value4)
+					stringBuilder.Append(" " + colname + " >=");
+					switch (coltype)
 					{
 					case "varchar":
-						stringBuilder.Append(" '" + quotedValue5 + "'");
+						stringBuilder.Append(" '" + quotedValues1 + "'");
 						break;
 					case "date":
-						stringBuilder.Append(" date'" + quotedValue5 + "' ");
+						stringBuilder.Append(" date'" + quotedValues1 + "' ");
 						break;
 					default:
-						stringBuilder.Append(" " + literalValue5);
+						stringBuilder.Append(" " + literalValues1);
 						break;
 					}
 					break;
 				case "小于":
-					stringBuilder.Append(" " + value3 + " <");
-					switch (value4)
+					stringBuilder.Append(" " + colname + " <");
+					switch (coltype)
 					{
 					case "varchar":
-						stringBuilder.Append(" '" + quotedValue5 + "'");
+						stringBuilder.Append(" '" + quotedValues1 + "'");
 						break;
 					case "date":
-						stringBuilder.Append(" date'" + quotedValue5 + "' ");
+						stringBuilder.Append(" date'" + quotedValues1 + "' ");
 						break;
 					default:
-						stringBuilder.Append(" " + literalValue5);
+						stringBuilder.Append(" " + literalValues1);
 						break;
 					}
 					break;
 				case "小于等于":
-					stringBuilder.Append(" " + value3 + " <=");
-					switch (value4)
+					stringBuilder.Append(" " + colname + " <=");
+					switch (coltype)
 					{
 					case "varchar":
-						stringBuilder.Append(" '" + quotedValue5 + "'");
+						stringBuilder.Append(" '" + quotedValues1 + "'");
 						break;
 					case "date":
-						stringBuilder.Append(" date'" + quotedValue5 + "' ");
+						stringBuilder.Append(" date'" + quotedValues1 + "' ");
 						break;
 					default:
-						stringBuilder.Append(" " + literalValue5);
+						stringBuilder.Append(" " + literalValues1);
 						break;
 					}
 					break;
 				// Like patterns wrap the escaped value in % on both sides, so the match can fall
 				// anywhere in the column. The column type is ignored.
 				case "包含":
-					stringBuilder.Append(" " + value3 + " like ");
-					stringBuilder.Append(" '%" + quotedValue5 + "%'");
+					stringBuilder.Append(" " + colname + " like ");
+					stringBuilder.Append(" '%" + quotedValues1 + "%'");
 					break;
 				case "不包含":
-					stringBuilder.Append(" " + value3 + " not like ");
-					stringBuilder.Append(" '%" + quotedValue5 + "%'");
+					stringBuilder.Append(" " + colname + " not like ");
+					stringBuilder.Append(" '%" + quotedValues1 + "%'");
 					break;
 				// The value is treated as a comma-separated list. FormatInList quotes each item as
 				// needed.
 				case "存在于":
-					stringBuilder.Append(" " + value3 + " in ");
-					stringBuilder.Append(" (" + FormatInList(value5) + ")");
+					stringBuilder.Append(" " + colname + " in ");
+					stringBuilder.Append(" (" + FormatInList(values1) + ")");
 					break;
 				case "不存在于":
-					stringBuilder.Append(" " + value3 + " not in ");
-					stringBuilder.Append(" (" + FormatInList(value5) + ")");
+					stringBuilder.Append(" " + colname + " not in ");
+					stringBuilder.Append(" (" + FormatInList(values1) + ")");
 					break;
 				// Null tests take no value, so anything typed in VALUES1 or VALUES2 is ignored.
 				case "为空":
-					stringBuilder.Append(" " + value3 + " is null");
+					stringBuilder.Append(" " + colname + " is null");
 					break;
 				case "不为空":
-					stringBuilder.Append(" " + value3 + " is not null");
+					stringBuilder.Append(" " + colname + " is not null");
 					break;
 				}
 			}
-			if (!string.IsNullOrEmpty(value7))
+			if (!string.IsNullOrEmpty(closeBrackets))
 			{
-				stringBuilder.Append(" " + value7 + " ");
+				stringBuilder.Append(" " + closeBrackets + " ");
 			}
 			return stringBuilder.ToString();
 		}
