@@ -436,7 +436,7 @@ namespace Selvatec
 			{
 				return;
 			}
-			int num = 1;
+			int rowNumber = 1;
 			foreach (DBColumnDisplayInfo queryColumn in _opForm.QueryColumns)
 			{
 				if (queryColumn == null)
@@ -444,7 +444,7 @@ namespace Selvatec
 					continue;
 				}
 				DataRow dataRow = _maindt.NewRow();
-				dataRow["_IDX"] = num + ".";
+				dataRow["_IDX"] = rowNumber + ".";
 				dataRow["TITLE"] = queryColumn.getTitle();
 				dataRow["COLNAME"] = queryColumn.getColname();
 				dataRow["COLTYPE"] = queryColumn.getColtype();
@@ -483,7 +483,7 @@ namespace Selvatec
 					dgvQueryItem.Controls.Add(myDateTimePicker);
 					comboxs[queryColumn.getColname().ToLower()] = myDateTimePicker;
 				}
-				num++;
+				rowNumber++;
 			}
 			dgvQueryCols.DataSource = _maindt;
 			dgvQueryCols.RowsDefaultCellStyle.BackColor = Color.FromArgb(255, 255, 225);
@@ -533,8 +533,7 @@ namespace Selvatec
 		/// </summary>
 		private void CreateLeftBar()
 		{
-			MyTabButton myTabButton = null;
-			myTabButton = new MyTabButton();
+			MyTabButton myTabButton = new MyTabButton();
 			myTabButton.ShowCloseBtn = false;
 			myTabButton.Actived = false;
 			myTabButton.ActivedTextFont = new Font("微软雅黑", 9.75f, FontStyle.Bold);
@@ -550,7 +549,6 @@ namespace Selvatec
 			myTabButton.Caption = "选择模版";
 			Mb_panel1.Dock = DockStyle.Fill;
 			myTopTabs.AddTab(myTabButton, Mb_panel1);
-			myTabButton = null;
 			myTabButton = new MyTabButton();
 			myTabButton.ShowCloseBtn = false;
 			myTabButton.Actived = false;
@@ -575,8 +573,7 @@ namespace Selvatec
 		/// </summary>
 		private void CreateRightBar()
 		{
-			MyTabButton myTabButton = null;
-			myTabButton = new MyTabButton();
+			MyTabButton myTabButton = new MyTabButton();
 			myTabButton.ShowCloseBtn = false;
 			myTabButton.Actived = false;
 			myTabButton.ActivedTextFont = new Font("微软雅黑", 9.75f, FontStyle.Bold);
@@ -603,7 +600,7 @@ namespace Selvatec
 				// 61458 is SC_MOVE (61456) plus HTCAPTION (2). After the mouse capture is
 				// released, this makes Windows treat the press as a drag on a title bar, so the
 				// borderless form can be moved by its header panel and label.
-				SendMessage(base.Handle, 274, 61458, 0);
+				SendMessage(base.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
 			}
 		}
 
@@ -859,7 +856,7 @@ namespace Selvatec
 				for (int i = 0; i < dgvQueryItem.RowCount; i++)
 				{
 					DataGridViewRow dataGridViewRow = dgvQueryItem.Rows[i];
-					string value = dataGridViewRow.Cells["RELATION"].Value.ToString();
+					string relation = dataGridViewRow.Cells["RELATION"].Value.ToString();
 					string where = GetWhere(dataGridViewRow);
 					// Rows that produce an empty fragment are skipped, and their relation is
 					// skipped with them.
@@ -869,7 +866,7 @@ namespace Selvatec
 					}
 					if (!string.IsNullOrEmpty(text))
 					{
-						if (value.Equals("并且"))
+						if (relation.Equals("并且"))
 						{
 							text = text + " and " + where;
 						}
@@ -942,14 +939,14 @@ namespace Selvatec
 			}
 			else
 			{
-				DataRow dataRow2 = _querydt.NewRow();
-				dataRow2["_IDX"] = _querydt.Rows.Count + 1;
-				dataRow2["TITLE"] = dgvQueryCols.Rows[0].Cells["TITLE"].Value;
-				dataRow2["COLNAME"] = dgvQueryCols.Rows[0].Cells["COLNAME"].Value;
-				dataRow2["COLTYPE"] = dgvQueryCols.Rows[0].Cells["COLTYPE"].Value;
-				dataRow2["OPERATION0"] = "等于";
-				dataRow2["RELATION"] = "并且";
-				_querydt.Rows.Add(dataRow2);
+				DataRow dataRow = _querydt.NewRow();
+				dataRow["_IDX"] = _querydt.Rows.Count + 1;
+				dataRow["TITLE"] = dgvQueryCols.Rows[0].Cells["TITLE"].Value;
+				dataRow["COLNAME"] = dgvQueryCols.Rows[0].Cells["COLNAME"].Value;
+				dataRow["COLTYPE"] = dgvQueryCols.Rows[0].Cells["COLTYPE"].Value;
+				dataRow["OPERATION0"] = "等于";
+				dataRow["RELATION"] = "并且";
+				_querydt.Rows.Add(dataRow);
 			}
 			dgvQueryItem.Columns["_IDX"].HeaderText = _querydt.Rows.Count.ToString();
 			dgvQueryItem.ClearSelection();
@@ -963,10 +960,10 @@ namespace Selvatec
 		{
 			if (_querydt.Rows.Count > 0)
 			{
-				int currentCell = dgvQueryItem.CurrentRow.Index;
-				if (currentCell >= 0)
+				int rowIndex = dgvQueryItem.CurrentRow.Index;
+				if (rowIndex >= 0)
 				{
-					_querydt.Rows.RemoveAt(currentCell);
+					_querydt.Rows.RemoveAt(rowIndex);
 				}
 				for (int i = 0; i < _querydt.Rows.Count; i++)
 				{
@@ -981,9 +978,9 @@ namespace Selvatec
 			if (_querydt.Rows.Count > 0)
 			{
 				// Deletes from the end so the remaining indexes stay valid as rows go.
-				for (int num = dgvQueryItem.Rows.Count - 1; num >= 0; num--)
+				for (int i = dgvQueryItem.Rows.Count - 1; i >= 0; i--)
 				{
-					_querydt.Rows.RemoveAt(num);
+					_querydt.Rows.RemoveAt(i);
 				}
 				dgvQueryItem.Columns["_IDX"].HeaderText = _querydt.Rows.Count.ToString();
 			}
@@ -1021,10 +1018,10 @@ namespace Selvatec
 		{
 			if (_querydt.Rows.Count > 0 && dgvQueryItem.Columns[dgvQueryItem.CurrentCell.ColumnIndex].Name.Equals("TITLE"))
 			{
-				int currentCell = dgvQueryItem.CurrentRow.Index;
-				if (currentCell >= 0)
+				int rowIndex = dgvQueryItem.CurrentRow.Index;
+				if (rowIndex >= 0)
 				{
-					_querydt.Rows.RemoveAt(currentCell);
+					_querydt.Rows.RemoveAt(rowIndex);
 				}
 				for (int i = 0; i < _querydt.Rows.Count; i++)
 				{
@@ -1116,13 +1113,13 @@ namespace Selvatec
 					}
 					if (combox is ComboBox)
 					{
-						ComboBox comboBox2 = combox as ComboBox;
-						comboBox2.Visible = false;
+						ComboBox comboBox = combox as ComboBox;
+						comboBox.Visible = false;
 					}
 					else
 					{
-						MyDateTimePicker myDateTimePicker2 = combox as MyDateTimePicker;
-						myDateTimePicker2.Visible = false;
+						MyDateTimePicker myDateTimePicker = combox as MyDateTimePicker;
+						myDateTimePicker.Visible = false;
 					}
 				}
 			}
@@ -1138,11 +1135,11 @@ namespace Selvatec
 		private object getCombox(string colname)
 		{
 			object result = null;
-			foreach (KeyValuePair<string, object> comboxe in comboxs)
+			foreach (KeyValuePair<string, object> pair in comboxs)
 			{
-				if (comboxe.Key.Equals(colname.ToLower()))
+				if (pair.Key.Equals(colname.ToLower()))
 				{
-					result = comboxe.Value;
+					result = pair.Value;
 					break;
 				}
 			}
