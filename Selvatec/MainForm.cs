@@ -69,16 +69,16 @@ namespace Selvatec
         /// </summary>
         private void SearchResultBox_DrawItem(object sender, DrawItemEventArgs e)
         {
-            Brush mybsh = Brushes.Black;
+            Brush backBrush = Brushes.Black;
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
-                mybsh = new SolidBrush(Color.FromArgb(0, 120, 215));
+                backBrush = new SolidBrush(Color.FromArgb(0, 120, 215));
             }
             else
             {
-                mybsh = new SolidBrush(Color.White);
+                backBrush = new SolidBrush(Color.White);
             }
-            e.Graphics.FillRectangle(mybsh, e.Bounds);
+            e.Graphics.FillRectangle(backBrush, e.Bounds);
             e.DrawFocusRectangle();
             StringFormat stringFormat = new StringFormat();
             stringFormat.LineAlignment = StringAlignment.Center;
@@ -93,7 +93,7 @@ namespace Selvatec
                         e.Graphics.DrawString(cb.Name, e.Font, fore, e.Bounds, stringFormat);
                 }
             }
-            mybsh.Dispose();
+            backBrush.Dispose();
             stringFormat.Dispose();
         }
 
@@ -203,33 +203,33 @@ namespace Selvatec
 					}
                     // A module whose first group segment matches no loaded group is left out of
                     // the menu, but it stays in OpLsts and can still be found by search.
-                    ItemPanel lb = this.getLeftBar(gps[0], "0");
-					if (lb != null)
+                    ItemPanel group = this.getLeftBar(gps[0], "0");
+					if (group != null)
 					{
 						if (gps.Length > 1)
 						{
                             // Sub-groups are stored with opid "0", like groups, so they are found
                             // by caption alone. The first match wins, whichever parent it was
                             // created under.
-                            ItemPanel itemAccount = this.getLeftBar(gps[1], "0");
-							if (itemAccount == null)
+                            ItemPanel subGroup = this.getLeftBar(gps[1], "0");
+							if (subGroup == null)
 							{
                                 // The sub-group is created the first time a module names it. Later
                                 // modules with the same sub-group are attached to that entry.
-                                ItemPanel item2 = this.myOutlookBar1.AddItem(lb.Id, gps[1], "0", Selvatec.Properties.Resources.fileopen);
-                                LeftBars.Add(item2);
-                                itemPanel = this.myOutlookBar1.AddItem(item2.Id, dbTable.getItemValue(i, "ALIASNAME"), dbTable.getItemValue(i, "OPID"), icon);
+                                ItemPanel newSubGroup = this.myOutlookBar1.AddItem(group.Id, gps[1], "0", Selvatec.Properties.Resources.fileopen);
+                                LeftBars.Add(newSubGroup);
+                                itemPanel = this.myOutlookBar1.AddItem(newSubGroup.Id, dbTable.getItemValue(i, "ALIASNAME"), dbTable.getItemValue(i, "OPID"), icon);
                                 LeftBars.Add(itemPanel);
                             }
 							else
 							{
-                                itemPanel = this.myOutlookBar1.AddItem(itemAccount.Id, dbTable.getItemValue(i, "ALIASNAME"), dbTable.getItemValue(i, "OPID"), icon);
+                                itemPanel = this.myOutlookBar1.AddItem(subGroup.Id, dbTable.getItemValue(i, "ALIASNAME"), dbTable.getItemValue(i, "OPID"), icon);
                                 LeftBars.Add(itemPanel);
                             }
 						}
 						else
 						{
-                            itemPanel = this.myOutlookBar1.AddItem(lb.Id, dbTable.getItemValue(i, "ALIASNAME"), dbTable.getItemValue(i, "OPID"), icon);
+                            itemPanel = this.myOutlookBar1.AddItem(group.Id, dbTable.getItemValue(i, "ALIASNAME"), dbTable.getItemValue(i, "OPID"), icon);
                             LeftBars.Add(itemPanel);
                         }
 					}
@@ -237,7 +237,7 @@ namespace Selvatec
 			}
 			this.Cursor = Cursors.Default;
 			this.lbStatus.Text = "就续...";
-			System.Windows.Forms.Application.DoEvents();
+			Application.DoEvents();
         }
         /// <summary>
         /// Linear search of OpLsts by module id. Returns the first match, or null when the id was
@@ -284,8 +284,7 @@ namespace Selvatec
         /// </summary>
         private void CreateTopBar()
         {
-            MyTabButton tabButton = null;
-            tabButton = new MyTabButton();
+            MyTabButton tabButton = new MyTabButton();
             tabButton.ShowCloseBtn = false;
             tabButton.Actived = false;
             tabButton.ActivedTextFont = new Font("微软雅黑", 9.75f, FontStyle.Bold);
@@ -352,37 +351,37 @@ namespace Selvatec
         /// Embeds a form inside a panel and replaces whatever the panel held. TopLevel must be
         /// false first, because Windows Forms will not add a top-level form as a child control.
         /// </summary>
-        public void ShowForm(Panel panel, Form form1)
+        public void ShowForm(Panel panel, Form form)
         {
             panel.Controls.Clear();
-            form1.TopLevel = false;
-            form1.FormBorderStyle = FormBorderStyle.None;
-            form1.Dock = DockStyle.Fill;
-            form1.Parent = panel;
-            panel.Controls.Add(form1);
-            form1.Show();
+            form.TopLevel = false;
+            form.FormBorderStyle = FormBorderStyle.None;
+            form.Dock = DockStyle.Fill;
+            form.Parent = panel;
+            panel.Controls.Add(form);
+            form.Show();
         }
         /// <summary>
         /// Copies the login parameters into the shared Userruninfo. "extern" counts as true only
         /// when it is exactly "true"; when it is missing it defaults to false.
         /// </summary>
-        private Userruninfo ReadUserinfo(ParamCommand paramParamCommand)
+        private Userruninfo ReadUserinfo(ParamCommand loginreply)
         {
             Userruninfo userruninfo = this.userruninfo;
-            userruninfo.setUserid(paramParamCommand.getValue("userid"));
-            userruninfo.setUsername(paramParamCommand.getValue("username"));
-            userruninfo.setDeptid(paramParamCommand.getValue("deptid"));
-            userruninfo.setDeptname(paramParamCommand.getValue("deptname"));
-            userruninfo.setAuthstring(paramParamCommand.getValue("authstring"));
-            userruninfo.setAuthareaid(paramParamCommand.getValue("areaid"));
-            userruninfo.setAuthareaname(paramParamCommand.getValue("areaname"));
-            userruninfo.putParam("employeeopcode", paramParamCommand.getValue("employeeopcode"));
-            userruninfo.putParam("deptopcode", paramParamCommand.getValue("deptopcode"));
-            userruninfo.setMac(paramParamCommand.getValue("mac"));
-            string str = paramParamCommand.getValue("authunit") ?? "";
-            string str2 = paramParamCommand.getValue("extern") ?? "false";
-            userruninfo.setExternal(str2.Equals("true"));
-            userruninfo.putParam("存在门店授权模式", paramParamCommand.getValue("存在门店授权模式"));
+            userruninfo.setUserid(loginreply.getValue("userid"));
+            userruninfo.setUsername(loginreply.getValue("username"));
+            userruninfo.setDeptid(loginreply.getValue("deptid"));
+            userruninfo.setDeptname(loginreply.getValue("deptname"));
+            userruninfo.setAuthstring(loginreply.getValue("authstring"));
+            userruninfo.setAuthareaid(loginreply.getValue("areaid"));
+            userruninfo.setAuthareaname(loginreply.getValue("areaname"));
+            userruninfo.putParam("employeeopcode", loginreply.getValue("employeeopcode"));
+            userruninfo.putParam("deptopcode", loginreply.getValue("deptopcode"));
+            userruninfo.setMac(loginreply.getValue("mac"));
+            string authunit = loginreply.getValue("authunit") ?? "";
+            string external = loginreply.getValue("extern") ?? "false";
+            userruninfo.setExternal(external.Equals("true"));
+            userruninfo.putParam("存在门店授权模式", loginreply.getValue("存在门店授权模式"));
             return userruninfo;
         }
         private void AboutMenuItem_Click(object sender, EventArgs e)
@@ -466,8 +465,7 @@ namespace Selvatec
                 return;
             }
             Zxzipdownloader zxzipdownloader = new Zxzipdownloader(opid);
-            bool flag = zxzipdownloader.Down();
-            if (!flag)
+            if (!zxzipdownloader.Down())
             {
                 MessageUnits.ShowErrorMessage("提示", "打开功能失败！", "下载功能ID：" + opid + "专项包失败！");
                 return;
@@ -630,8 +628,7 @@ namespace Selvatec
         /// </summary>
         private void setBtnUsable(string name, bool usable)
         {
-            string key;
-            switch (key = name.ToLower())
+            switch (name.ToLower())
             {
                 case "add":
                     this.btnAdd.Enabled = usable;
