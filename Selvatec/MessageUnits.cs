@@ -8,38 +8,38 @@ namespace Selvatec
     {
         public static System.Windows.Forms.DialogResult ShowMessage(string title, string message, bool showCanelBtn)
         {
-            using FrmMessage message2 = new FrmMessage(title, message, showCanelBtn);
-            message2.ShowDialog();
+            using FrmMessage frmMessage = new FrmMessage(title, message, showCanelBtn);
+            frmMessage.ShowDialog();
             // DialogResult is read after ShowDialog returns, before the form is disposed.
-            return message2.DialogResult;
+            return frmMessage.DialogResult;
         }
 
         public static System.Windows.Forms.DialogResult ShowMessage(string title, string message, bool showCanelBtn, System.Drawing.Image ico)
         {
-            using FrmMessage message2 = new FrmMessage(title, message, showCanelBtn, ico);
-            message2.ShowDialog();
-            return message2.DialogResult;
+            using FrmMessage frmMessage = new FrmMessage(title, message, showCanelBtn, ico);
+            frmMessage.ShowDialog();
+            return frmMessage.DialogResult;
         }
 
         public static System.Windows.Forms.DialogResult ShowMessage(string title, string message)
         {
-            using FrmMessage message2 = new FrmMessage(title, message);
-            message2.ShowDialog();
-            return message2.DialogResult;
+            using FrmMessage frmMessage = new FrmMessage(title, message);
+            frmMessage.ShowDialog();
+            return frmMessage.DialogResult;
         }
 
         public static System.Windows.Forms.DialogResult ShowMessage(string message)
         {
-            using FrmMessage message2 = new FrmMessage(message);
-            message2.ShowDialog();
-            return message2.DialogResult;
+            using FrmMessage frmMessage = new FrmMessage(message);
+            frmMessage.ShowDialog();
+            return frmMessage.DialogResult;
         }
 
         public static System.Windows.Forms.DialogResult ShowMessage(string message, bool showCanelBtn)
         {
-            using FrmMessage message2 = new FrmMessage(message, showCanelBtn);
-            message2.ShowDialog();
-            return message2.DialogResult;
+            using FrmMessage frmMessage = new FrmMessage(message, showCanelBtn);
+            frmMessage.ShowDialog();
+            return frmMessage.DialogResult;
         }
 
         /// <summary>
@@ -48,9 +48,9 @@ namespace Selvatec
         /// </summary>
         public static System.Windows.Forms.DialogResult ShowErrorMessage(string title, string message, string errortxt)
         {
-            using FrmInfoMessage message2 = new FrmInfoMessage(title, message, errortxt);
-            message2.ShowDialog();
-            return message2.DialogResult;
+            using FrmInfoMessage frmInfoMessage = new FrmInfoMessage(title, message, errortxt);
+            frmInfoMessage.ShowDialog();
+            return frmInfoMessage.DialogResult;
         }
     }
 }
