@@ -127,8 +127,7 @@ namespace Selvatec
 		{
 			foreach (RennoVel.MyRule rule in _rules)
 			{
-				string key_ = rule.RuleName;
-				switch (key_)
+				switch (rule.RuleName)
 				{
 					case "屏蔽删除":
 						break;
@@ -157,7 +156,7 @@ namespace Selvatec
 								{
 									System.Data.DataTable tb = AppUnit.CreateComboxDb();
 									int count = comboxparams.Length - 1;
-									int c = (int)(count / 2);
+									int c = count / 2;
 									for (int i = 0; i < c; i++)
 									{
 										System.Data.DataRow row = tb.NewRow();
@@ -234,7 +233,7 @@ namespace Selvatec
 							string[] p = params_.Split(new char[] { ':' });
 							if (p.Length > 0)
 							{
-								int c = (int)(p.Length / 2);
+								int c = p.Length / 2;
 								for (int i = 0; i < c; i++)
 								{
 									string col = p[i * 2 + 0];
@@ -261,8 +260,7 @@ namespace Selvatec
 		{
 			foreach (RennoVel.MyRule rule in _rules1)
 			{
-				string key_ = rule.RuleName;
-				switch (key_)
+				switch (rule.RuleName)
 				{
 					case "屏蔽删除":
 						break;
@@ -291,7 +289,7 @@ namespace Selvatec
 								{
 									System.Data.DataTable tb = AppUnit.CreateComboxDb();
 									int count = comboxparams.Length - 1;
-									int c = (int)(count / 2);
+									int c = count / 2;
 									for (int i = 0; i < c; i++)
 									{
 										System.Data.DataRow row = tb.NewRow();
@@ -368,7 +366,7 @@ namespace Selvatec
 							string[] p = params_.Split(new char[] { ':' });
 							if (p.Length > 0)
 							{
-								int c = (int)(p.Length / 2);
+								int c = p.Length / 2;
 								for (int i = 0; i < c; i++)
 								{
 									string col = p[i * 2 + 0];
@@ -395,8 +393,7 @@ namespace Selvatec
 		{
 			foreach (RennoVel.MyRule rule in _rules2)
 			{
-				string key_ = rule.RuleName;
-				switch (key_)
+				switch (rule.RuleName)
 				{
 					case "屏蔽删除":
 						break;
@@ -425,7 +422,7 @@ namespace Selvatec
 								{
 									System.Data.DataTable tb = AppUnit.CreateComboxDb();
 									int count = comboxparams.Length - 1;
-									int c = (int)(count / 2);
+									int c = count / 2;
 									for (int i = 0; i < c; i++)
 									{
 										System.Data.DataRow row = tb.NewRow();
@@ -502,7 +499,7 @@ namespace Selvatec
 							string[] p = params_.Split(new char[] { ':' });
 							if (p.Length > 0)
 							{
-								int c = (int)(p.Length / 2);
+								int c = p.Length / 2;
 								for (int i = 0; i < c; i++)
 								{
 									string col = p[i * 2 + 0];
