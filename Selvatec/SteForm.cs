@@ -264,7 +264,7 @@ namespace Selvatec
             this.Text = getTitle();
 
             //加载规则
-            IList<MyRule> rList = ZipFileUitls.getRule(getOpid(), "ste.rule");
+            IList<MyRule> rList = ZipFileUitls.getRule(getOpid(), this.rulenameinzxzip);
             setRules(rList);
 
             //加载模型到界面
@@ -625,10 +625,9 @@ namespace Selvatec
             this.Cursor = Cursors.WaitCursor;
             try
             {
-                String sql = sqltxt;
                 // int.MaxValue is passed as the row limit, so a query with no filter can return
                 // the whole view.
-                dbmodel.doRetrievelargequery(sql, int.MaxValue, "主连接");
+                dbmodel.doRetrievelargequery(sqltxt, int.MaxValue, "主连接");
             }
             catch (Exception e)
             {
