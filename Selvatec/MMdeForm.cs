@@ -345,17 +345,17 @@ namespace Selvatec
                     }
                     if (tmpm != null && tmpm.getRowCount() > 0)
                     {
-                        String daysql;
+                        String datasql;
                         String pkpar = "{入口参数}";
                         DBTableModel helpm = null;
                         for (int i = 0; i < tmpm.getRowCount(); i++)
                         {
                             String isdtl = tmpm.getItemValue(i, "ISDTL");
-                            daysql = tmpm.getItemValue(i, "SQLTXT");
-                            daysql = daysql.Replace(pkpar, pkvalue.Replace("'", "''"));
+                            datasql = tmpm.getItemValue(i, "SQLTXT");
+                            datasql = datasql.Replace(pkpar, pkvalue.Replace("'", "''"));
                             try
                             {
-                                helpm = helper.doSelect(daysql, 0, 999);
+                                helpm = helper.doSelect(datasql, 0, 999);
                             }
                             catch (Exception e)
                             {
@@ -899,8 +899,8 @@ namespace Selvatec
                             {
                                 if (!master_tablecolumndisplayinfos[j].isWithtime())
                                 {
-                                    DateTime clltime = Convert.ToDateTime(colvalue);
-                                    row[colname] = string.Format("{0:yyyy-MM-dd}", clltime);
+                                    DateTime date = Convert.ToDateTime(colvalue);
+                                    row[colname] = string.Format("{0:yyyy-MM-dd}", date);
                                 }
                                 else
                                 {
@@ -969,8 +969,8 @@ namespace Selvatec
                             {
                                 if (!detail1_tablecolumndisplayinfos[j].isWithtime())
                                 {
-                                    DateTime clltime = Convert.ToDateTime(colvalue);
-                                    row[colname] = string.Format("{0:yyyy-MM-dd}", clltime);
+                                    DateTime date = Convert.ToDateTime(colvalue);
+                                    row[colname] = string.Format("{0:yyyy-MM-dd}", date);
                                 }
                                 else
                                 {
@@ -1024,8 +1024,8 @@ namespace Selvatec
                             {
                                 if (!detail2_tablecolumndisplayinfos[j].isWithtime())
                                 {
-                                    DateTime clltime = Convert.ToDateTime(colvalue);
-                                    row[colname] = string.Format("{0:yyyy-MM-dd}", clltime);
+                                    DateTime date = Convert.ToDateTime(colvalue);
+                                    row[colname] = string.Format("{0:yyyy-MM-dd}", date);
                                 }
                                 else
                                 {
