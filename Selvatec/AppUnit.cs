@@ -112,11 +112,11 @@ namespace Selvatec
             //创建本地文件写入流
             using Stream stream = new FileStream(path, FileMode.Create);
             byte[] bArr = new byte[1024];
-            int size = responseStream.Read(bArr, 0, (int)bArr.Length);
+            int size = responseStream.Read(bArr, 0, bArr.Length);
             while (size > 0)
             {
                 stream.Write(bArr, 0, size);
-                size = responseStream.Read(bArr, 0, (int)bArr.Length);
+                size = responseStream.Read(bArr, 0, bArr.Length);
             }
             stream.Close();
             responseStream.Close();
@@ -261,8 +261,7 @@ namespace Selvatec
             Bitmap img=null;
             try {
                 using FileStream fs = File.OpenRead(path); //OpenRead
-                int filelength = 0;
-                filelength = (int)fs.Length; //获得文件长度 
+                int filelength = (int)fs.Length; //获得文件长度 
                 Byte[] image = new Byte[filelength]; //建立一个字节数组 
                 fs.Read(image, 0, filelength); //按字节流读取 
                 using Image result = System.Drawing.Image.FromStream(new MemoryStream(image));
