@@ -479,7 +479,7 @@ namespace Selvatec
 					myDateTimePicker.Image = Resources.date;
 					myDateTimePicker.Visible = false;
 					myDateTimePicker.AutoSize = false;
-					myDateTimePicker.SelectedDateTimeEvent += dmg_SelectedDateTimeEvent;
+					myDateTimePicker.SelectedDateTimeEvent += datePicker_SelectedDateTimeEvent;
 					dgvQueryItem.Controls.Add(myDateTimePicker);
 					comboxs[queryColumn.getColname().ToLower()] = myDateTimePicker;
 				}
@@ -491,7 +491,7 @@ namespace Selvatec
 			dgvQueryCols.GridColor = Color.FromArgb(149, 189, 226);
 		}
 
-		private void dmg_SelectedDateTimeEvent(object sender, EventArgs e)
+		private void datePicker_SelectedDateTimeEvent(object sender, EventArgs e)
 		{
 			int rowIndex = dgvQueryItem.CurrentCell.RowIndex;
 			int columnIndex = dgvQueryItem.CurrentCell.ColumnIndex;
@@ -522,7 +522,7 @@ namespace Selvatec
 			dgvQueryItem.CurrentCell.Value = ((ComboBox)sender).SelectedValue;
 		}
 
-		private void dmg_TextChanged(object sender, EventArgs e)
+		private void datePicker_TextChanged(object sender, EventArgs e)
 		{
 			dgvQueryItem.CurrentCell.Value = ((DateTimePicker)sender).Text;
 		}
