@@ -436,7 +436,7 @@ namespace Selvatec
 			{
 				return;
 			}
-			int num = 1;
+			int rowNumber = 1;
 			foreach (DBColumnDisplayInfo queryColumn in _opForm.QueryColumns)
 			{
 				if (queryColumn == null)
@@ -444,7 +444,7 @@ namespace Selvatec
 					continue;
 				}
 				DataRow dataRow = _maindt.NewRow();
-				dataRow["_IDX"] = num + ".";
+				dataRow["_IDX"] = rowNumber + ".";
 				dataRow["TITLE"] = queryColumn.getTitle();
 				dataRow["COLNAME"] = queryColumn.getColname();
 				dataRow["COLTYPE"] = queryColumn.getColtype();
@@ -479,11 +479,11 @@ namespace Selvatec
 					myDateTimePicker.Image = Resources.date;
 					myDateTimePicker.Visible = false;
 					myDateTimePicker.AutoSize = false;
-					myDateTimePicker.SelectedDateTimeEvent += dmg_SelectedDateTimeEvent;
+					myDateTimePicker.SelectedDateTimeEvent += datePicker_SelectedDateTimeEvent;
 					dgvQueryItem.Controls.Add(myDateTimePicker);
 					comboxs[queryColumn.getColname().ToLower()] = myDateTimePicker;
 				}
-				num++;
+				rowNumber++;
 			}
 			dgvQueryCols.DataSource = _maindt;
 			dgvQueryCols.RowsDefaultCellStyle.BackColor = Color.FromArgb(255, 255, 225);
@@ -491,7 +491,7 @@ namespace Selvatec
 			dgvQueryCols.GridColor = Color.FromArgb(149, 189, 226);
 		}
 
-		private void dmg_SelectedDateTimeEvent(object sender, EventArgs e)
+		private void datePicker_SelectedDateTimeEvent(object sender, EventArgs e)
 		{
 			int rowIndex = dgvQueryItem.CurrentCell.RowIndex;
 			int columnIndex = dgvQueryItem.CurrentCell.ColumnIndex;
@@ -522,7 +522,7 @@ namespace Selvatec
 			dgvQueryItem.CurrentCell.Value = ((ComboBox)sender).SelectedValue;
 		}
 
-		private void dmg_TextChanged(object sender, EventArgs e)
+		private void datePicker_TextChanged(object sender, EventArgs e)
 		{
 			dgvQueryItem.CurrentCell.Value = ((DateTimePicker)sender).Text;
 		}
@@ -533,8 +533,7 @@ namespace Selvatec
 		/// </summary>
 		private void CreateLeftBar()
 		{
-			MyTabButton myTabButton = null;
-			myTabButton = new MyTabButton();
+			MyTabButton myTabButton = new MyTabButton();
 			myTabButton.ShowCloseBtn = false;
 			myTabButton.Actived = false;
 			myTabButton.ActivedTextFont = new Font("微软雅黑", 9.75f, FontStyle.Bold);
@@ -550,7 +549,6 @@ namespace Selvatec
 			myTabButton.Caption = "选择模版";
 			Mb_panel1.Dock = DockStyle.Fill;
 			myTopTabs.AddTab(myTabButton, Mb_panel1);
-			myTabButton = null;
 			myTabButton = new MyTabButton();
 			myTabButton.ShowCloseBtn = false;
 			myTabButton.Actived = false;
@@ -575,8 +573,7 @@ namespace Selvatec
 		/// </summary>
 		private void CreateRightBar()
 		{
-			MyTabButton myTabButton = null;
-			myTabButton = new MyTabButton();
+			MyTabButton myTabButton = new MyTabButton();
 			myTabButton.ShowCloseBtn = false;
 			myTabButton.Actived = false;
 			myTabButton.ActivedTextFont = new Font("微软雅黑", 9.75f, FontStyle.Bold);
@@ -603,7 +600,7 @@ namespace Selvatec
 				// 61458 is SC_MOVE (61456) plus HTCAPTION (2). After the mouse capture is
 				// released, this makes Windows treat the press as a drag on a title bar, so the
 				// borderless form can be moved by its header panel and label.
-				SendMessage(base.Handle, 274, 61458, 0);
+				SendMessage(base.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
 			}
 		}
 
@@ -616,168 +613,167 @@ namespace Selvatec
 		private string GetWhere(DataGridViewRow dgvr)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			string value = dgvr.Cells["OPERATION1"].Value.ToString();
-			string value2 = dgvr.Cells["OPERATION0"].Value.ToString();
-			string value3 = dgvr.Cells["COLNAME"].Value.ToString();
-			string value4 = dgvr.Cells["COLTYPE"].Value.ToString();
-			string value5 = dgvr.Cells["VALUES1"].Value.ToString();
-			string value6 = dgvr.Cells["VALUES2"].Value.ToString();
-			string value7 = dgvr.Cells["OPERATION2"].Value.ToString();
+			string openBrackets = dgvr.Cells["OPERATION1"].Value.ToString();
+			string operation = dgvr.Cells["OPERATION0"].Value.ToString();
+			string colname = dgvr.Cells["COLNAME"].Value.ToString();
+			string coltype = dgvr.Cells["COLTYPE"].Value.ToString();
+			string values1 = dgvr.Cells["VALUES1"].Value.ToString();
+			string values2 = dgvr.Cells["VALUES2"].Value.ToString();
+			string closeBrackets = dgvr.Cells["OPERATION2"].Value.ToString();
 			// Single quotes are doubled for values placed inside '...'. For example, O'Brien
 			// becomes 'O''Brien'.
-			string quotedValue5 = value5.Replace("'", "''");
-			string quotedValue6 = value6.Replace("'", "''");
+			string quotedValues1 = values1.Replace("'", "''");
+			string quotedValues2 = values2.Replace("'", "''");
 			// For types other than varchar and date, FormatLiteral decides whether the value goes
 			// in bare, as a number, or quoted, as text.
-			string literalValue5 = FormatLiteral(value5);
-			string literalValue6 = FormatLiteral(value6);
-			if (!string.IsNullOrEmpty(value))
+			string literalValues1 = FormatLiteral(values1);
+			string literalValues2 = FormatLiteral(values2);
+			if (!string.IsNullOrEmpty(openBrackets))
 			{
-				stringBuilder.Append(" " + value);
+				stringBuilder.Append(" " + openBrackets);
 			}
-			string text = value2;
-			if (text != null)
+			if (operation != null)
 			{
-				switch (text)
+				switch (operation)
 				{
 				case "等于":
-					stringBuilder.Append(" " + value3 + " =");
-					switch (value4)
+					stringBuilder.Append(" " + colname + " =");
+					switch (coltype)
 					{
 					case "varchar":
-						stringBuilder.Append(" '" + quotedValue5 + "' ");
+						stringBuilder.Append(" '" + quotedValues1 + "' ");
 						break;
 					case "date":
-						stringBuilder.Append(" date'" + quotedValue5 + "' ");
+						stringBuilder.Append(" date'" + quotedValues1 + "' ");
 						break;
 					default:
-						stringBuilder.Append(" " + literalValue5 + " ");
+						stringBuilder.Append(" " + literalValues1 + " ");
 						break;
 					}
 					break;
 				// Between uses both values. VALUES2 is read only here.
 				case "范围介于":
-					stringBuilder.Append(" " + value3 + " between");
-					switch (value4)
+					stringBuilder.Append(" " + colname + " between");
+					switch (coltype)
 					{
 					case "varchar":
-						stringBuilder.Append(" '" + quotedValue5 + "' and '" + quotedValue6 + "' ");
+						stringBuilder.Append(" '" + quotedValues1 + "' and '" + quotedValues2 + "' ");
 						break;
 					case "date":
-						stringBuilder.Append(" date'" + quotedValue5 + "' and date'" + quotedValue6 + "' ");
+						stringBuilder.Append(" date'" + quotedValues1 + "' and date'" + quotedValues2 + "' ");
 						break;
 					default:
-						stringBuilder.Append(" " + literalValue5 + " and " + literalValue6 + " ");
+						stringBuilder.Append(" " + literalValues1 + " and " + literalValues2 + " ");
 						break;
 					}
 					break;
 				case "不等于":
-					stringBuilder.Append(" " + value3 + " <>");
-					switch (value4)
+					stringBuilder.Append(" " + colname + " <>");
+					switch (coltype)
 					{
 					case "varchar":
-						stringBuilder.Append(" '" + quotedValue5 + "'");
+						stringBuilder.Append(" '" + quotedValues1 + "'");
 						break;
 					case "date":
-						stringBuilder.Append(" date'" + quotedValue5 + "' ");
+						stringBuilder.Append(" date'" + quotedValues1 + "' ");
 						break;
 					default:
-						stringBuilder.Append(" " + literalValue5);
+						stringBuilder.Append(" " + literalValues1);
 						break;
 					}
 					break;
 				case "大于":
-					stringBuilder.Append(" " + value3 + " >");
-					switch (value4)
+					stringBuilder.Append(" " + colname + " >");
+					switch (coltype)
 					{
 					case "varchar":
-						stringBuilder.Append(" '" + quotedValue5 + "'");
+						stringBuilder.Append(" '" + quotedValues1 + "'");
 						break;
 					case "date":
-						stringBuilder.Append(" date'" + quotedValue5 + "' ");
+						stringBuilder.Append(" date'" + quotedValues1 + "' ");
 						break;
 					default:
-						stringBuilder.Append(" " + literalValue5);
+						stringBuilder.Append(" " + literalValues1);
 						break;
 					}
 					break;
 				case "大于等于":
-					stringBuilder.Append(" " + value3 + " >=");
-					switch (value4)
+					stringBuilder.Append(" " + colname + " >=");
+					switch (coltype)
 					{
 					case "varchar":
-						stringBuilder.Append(" '" + quotedValue5 + "'");
+						stringBuilder.Append(" '" + quotedValues1 + "'");
 						break;
 					case "date":
-						stringBuilder.Append(" date'" + quotedValue5 + "' ");
+						stringBuilder.Append(" date'" + quotedValues1 + "' ");
 						break;
 					default:
-						stringBuilder.Append(" " + literalValue5);
+						stringBuilder.Append(" " + literalValues1);
 						break;
 					}
 					break;
 				case "小于":
-					stringBuilder.Append(" " + value3 + " <");
-					switch (value4)
+					stringBuilder.Append(" " + colname + " <");
+					switch (coltype)
 					{
 					case "varchar":
-						stringBuilder.Append(" '" + quotedValue5 + "'");
+						stringBuilder.Append(" '" + quotedValues1 + "'");
 						break;
 					case "date":
-						stringBuilder.Append(" date'" + quotedValue5 + "' ");
+						stringBuilder.Append(" date'" + quotedValues1 + "' ");
 						break;
 					default:
-						stringBuilder.Append(" " + literalValue5);
+						stringBuilder.Append(" " + literalValues1);
 						break;
 					}
 					break;
 				case "小于等于":
-					stringBuilder.Append(" " + value3 + " <=");
-					switch (value4)
+					stringBuilder.Append(" " + colname + " <=");
+					switch (coltype)
 					{
 					case "varchar":
-						stringBuilder.Append(" '" + quotedValue5 + "'");
+						stringBuilder.Append(" '" + quotedValues1 + "'");
 						break;
 					case "date":
-						stringBuilder.Append(" date'" + quotedValue5 + "' ");
+						stringBuilder.Append(" date'" + quotedValues1 + "' ");
 						break;
 					default:
-						stringBuilder.Append(" " + literalValue5);
+						stringBuilder.Append(" " + literalValues1);
 						break;
 					}
 					break;
 				// Like patterns wrap the escaped value in % on both sides, so the match can fall
 				// anywhere in the column. The column type is ignored.
 				case "包含":
-					stringBuilder.Append(" " + value3 + " like ");
-					stringBuilder.Append(" '%" + quotedValue5 + "%'");
+					stringBuilder.Append(" " + colname + " like ");
+					stringBuilder.Append(" '%" + quotedValues1 + "%'");
 					break;
 				case "不包含":
-					stringBuilder.Append(" " + value3 + " not like ");
-					stringBuilder.Append(" '%" + quotedValue5 + "%'");
+					stringBuilder.Append(" " + colname + " not like ");
+					stringBuilder.Append(" '%" + quotedValues1 + "%'");
 					break;
 				// The value is treated as a comma-separated list. FormatInList quotes each item as
 				// needed.
 				case "存在于":
-					stringBuilder.Append(" " + value3 + " in ");
-					stringBuilder.Append(" (" + FormatInList(value5) + ")");
+					stringBuilder.Append(" " + colname + " in ");
+					stringBuilder.Append(" (" + FormatInList(values1) + ")");
 					break;
 				case "不存在于":
-					stringBuilder.Append(" " + value3 + " not in ");
-					stringBuilder.Append(" (" + FormatInList(value5) + ")");
+					stringBuilder.Append(" " + colname + " not in ");
+					stringBuilder.Append(" (" + FormatInList(values1) + ")");
 					break;
 				// Null tests take no value, so anything typed in VALUES1 or VALUES2 is ignored.
 				case "为空":
-					stringBuilder.Append(" " + value3 + " is null");
+					stringBuilder.Append(" " + colname + " is null");
 					break;
 				case "不为空":
-					stringBuilder.Append(" " + value3 + " is not null");
+					stringBuilder.Append(" " + colname + " is not null");
 					break;
 				}
 			}
-			if (!string.IsNullOrEmpty(value7))
+			if (!string.IsNullOrEmpty(closeBrackets))
 			{
-				stringBuilder.Append(" " + value7 + " ");
+				stringBuilder.Append(" " + closeBrackets + " ");
 			}
 			return stringBuilder.ToString();
 		}
@@ -860,7 +856,7 @@ namespace Selvatec
 				for (int i = 0; i < dgvQueryItem.RowCount; i++)
 				{
 					DataGridViewRow dataGridViewRow = dgvQueryItem.Rows[i];
-					string value = dataGridViewRow.Cells["RELATION"].Value.ToString();
+					string relation = dataGridViewRow.Cells["RELATION"].Value.ToString();
 					string where = GetWhere(dataGridViewRow);
 					// Rows that produce an empty fragment are skipped, and their relation is
 					// skipped with them.
@@ -870,7 +866,7 @@ namespace Selvatec
 					}
 					if (!string.IsNullOrEmpty(text))
 					{
-						if (value.Equals("并且"))
+						if (relation.Equals("并且"))
 						{
 							text = text + " and " + where;
 						}
@@ -943,14 +939,14 @@ namespace Selvatec
 			}
 			else
 			{
-				DataRow dataRow2 = _querydt.NewRow();
-				dataRow2["_IDX"] = _querydt.Rows.Count + 1;
-				dataRow2["TITLE"] = dgvQueryCols.Rows[0].Cells["TITLE"].Value;
-				dataRow2["COLNAME"] = dgvQueryCols.Rows[0].Cells["COLNAME"].Value;
-				dataRow2["COLTYPE"] = dgvQueryCols.Rows[0].Cells["COLTYPE"].Value;
-				dataRow2["OPERATION0"] = "等于";
-				dataRow2["RELATION"] = "并且";
-				_querydt.Rows.Add(dataRow2);
+				DataRow dataRow = _querydt.NewRow();
+				dataRow["_IDX"] = _querydt.Rows.Count + 1;
+				dataRow["TITLE"] = dgvQueryCols.Rows[0].Cells["TITLE"].Value;
+				dataRow["COLNAME"] = dgvQueryCols.Rows[0].Cells["COLNAME"].Value;
+				dataRow["COLTYPE"] = dgvQueryCols.Rows[0].Cells["COLTYPE"].Value;
+				dataRow["OPERATION0"] = "等于";
+				dataRow["RELATION"] = "并且";
+				_querydt.Rows.Add(dataRow);
 			}
 			dgvQueryItem.Columns["_IDX"].HeaderText = _querydt.Rows.Count.ToString();
 			dgvQueryItem.ClearSelection();
@@ -964,10 +960,10 @@ namespace Selvatec
 		{
 			if (_querydt.Rows.Count > 0)
 			{
-				int currentCell = dgvQueryItem.CurrentRow.Index;
-				if (currentCell >= 0)
+				int rowIndex = dgvQueryItem.CurrentRow.Index;
+				if (rowIndex >= 0)
 				{
-					_querydt.Rows.RemoveAt(currentCell);
+					_querydt.Rows.RemoveAt(rowIndex);
 				}
 				for (int i = 0; i < _querydt.Rows.Count; i++)
 				{
@@ -982,9 +978,9 @@ namespace Selvatec
 			if (_querydt.Rows.Count > 0)
 			{
 				// Deletes from the end so the remaining indexes stay valid as rows go.
-				for (int num = dgvQueryItem.Rows.Count - 1; num >= 0; num--)
+				for (int i = dgvQueryItem.Rows.Count - 1; i >= 0; i--)
 				{
-					_querydt.Rows.RemoveAt(num);
+					_querydt.Rows.RemoveAt(i);
 				}
 				dgvQueryItem.Columns["_IDX"].HeaderText = _querydt.Rows.Count.ToString();
 			}
@@ -1022,10 +1018,10 @@ namespace Selvatec
 		{
 			if (_querydt.Rows.Count > 0 && dgvQueryItem.Columns[dgvQueryItem.CurrentCell.ColumnIndex].Name.Equals("TITLE"))
 			{
-				int currentCell = dgvQueryItem.CurrentRow.Index;
-				if (currentCell >= 0)
+				int rowIndex = dgvQueryItem.CurrentRow.Index;
+				if (rowIndex >= 0)
 				{
-					_querydt.Rows.RemoveAt(currentCell);
+					_querydt.Rows.RemoveAt(rowIndex);
 				}
 				for (int i = 0; i < _querydt.Rows.Count; i++)
 				{
@@ -1117,13 +1113,13 @@ namespace Selvatec
 					}
 					if (combox is ComboBox)
 					{
-						ComboBox comboBox2 = combox as ComboBox;
-						comboBox2.Visible = false;
+						ComboBox comboBox = combox as ComboBox;
+						comboBox.Visible = false;
 					}
 					else
 					{
-						MyDateTimePicker myDateTimePicker2 = combox as MyDateTimePicker;
-						myDateTimePicker2.Visible = false;
+						MyDateTimePicker myDateTimePicker = combox as MyDateTimePicker;
+						myDateTimePicker.Visible = false;
 					}
 				}
 			}
@@ -1139,11 +1135,11 @@ namespace Selvatec
 		private object getCombox(string colname)
 		{
 			object result = null;
-			foreach (KeyValuePair<string, object> comboxe in comboxs)
+			foreach (KeyValuePair<string, object> pair in comboxs)
 			{
-				if (comboxe.Key.Equals(colname.ToLower()))
+				if (pair.Key.Equals(colname.ToLower()))
 				{
-					result = comboxe.Value;
+					result = pair.Value;
 					break;
 				}
 			}
