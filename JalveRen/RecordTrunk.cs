@@ -201,7 +201,7 @@ namespace JalveRen
                 {
                     CommandFactory.writeShort(dbbufferlens[i], @out);
                 }
-                int dbbufferlens_total = get_lens(dbbufferlens);
+                int dbbufferlens_total = sumLengths(dbbufferlens);
                 CommandFactory.writeShort(dbbufferlens_total, @out);
                 if (dbbufferlens_total > 0)
                 {
@@ -233,14 +233,14 @@ namespace JalveRen
                 {
                     // Starts from the database values, then overwrites them with the overlay, so
                     // the temp buffer holds the current values.
-                    ntempbuffer = set_new_d(ntempbuffer, ntempbufferlens, i, this.getdbValueAt(i));
+                    ntempbuffer = replaceField(ntempbuffer, ntempbufferlens, i, this.getdbValueAt(i));
                 }
                 
                 if (itemvalues != null)
                 {
                     foreach (int k in itemvalues.Keys)
                     {
-                        ntempbuffer = set_new_d(ntempbuffer, ntempbufferlens, k, System.Text.Encoding.GetEncoding("gbk").GetString(itemvalues[k]));
+                        ntempbuffer = replaceField(ntempbuffer, ntempbufferlens, k, System.Text.Encoding.GetEncoding("gbk").GetString(itemvalues[k]));
                     }
                 }
 
@@ -250,19 +250,19 @@ namespace JalveRen
                 {
                     // Lengths of the current values are written first and then the database
                     // lengths; readData expects this order.
-                    CommandFactory.writeShort(cover_d1(ntempbufferlens[i]), @out);
+                    CommandFactory.writeShort(toUnsignedShort(ntempbufferlens[i]), @out);
                 }
                 for (int i = 0; i < ntemplen; i++)
                 {
                     CommandFactory.writeShort(this.dbbufferlens[i], @out);
                 }
-                int lens2 = get_lens(ntempbufferlens);
+                int lens2 = sumLengths(ntempbufferlens);
                 CommandFactory.writeShort(lens2, @out);
                 if (lens2 > 0)
                 {
                     @out.Write(ntempbuffer, 0, lens2);
                 }
-                int lens1 = get_lens(this.dbbufferlens);
+                int lens1 = sumLengths(this.dbbufferlens);
                 CommandFactory.writeShort(lens1, @out);
                 if (lens1 > 0)
                 {
@@ -302,10 +302,9 @@ namespace JalveRen
             if (n >= 30000)
             {
                 //==30000 是支持二进制
-                int currentrecordtrunkversion = n;
                 int fieldcount = CommandFactory.readShort(@in);
                 recordtrunkOut = new RecordTrunk(fieldcount);
-                recordtrunkOut.recordtrunkversion = currentrecordtrunkversion;
+                recordtrunkOut.recordtrunkversion = n;
                 int itemvaluesize = CommandFactory.readShort(@in);
                 if (itemvaluesize > 0)
                 {
@@ -315,7 +314,7 @@ namespace JalveRen
                         int index = CommandFactory.readShort(@in);
                         int lens2 = CommandFactory.readShort(@in);
                         byte[] buffer = new byte[lens2];
-                        read_a(@in, buffer, lens2);
+                        readFully(@in, buffer, lens2);
                         recordtrunkOut.itemvalues.Add(index, buffer);
                     }
                 }
@@ -327,7 +326,7 @@ namespace JalveRen
                 recordtrunkOut.dbbuffer = new byte[len];
                 if (recordtrunkOut.dbbuffer.Length > 0)
                 {
-                    read_a(@in, recordtrunkOut.dbbuffer, len);
+                    readFully(@in, recordtrunkOut.dbbuffer, len);
                 }
                 recordtrunkOut.relatevalue = CommandFactory.readString(@in);
                 recordtrunkOut.dbstatus = CommandFactory.readShort(@in);
@@ -352,7 +351,7 @@ namespace JalveRen
                 int[] ntempbufferlens = new int[n];
                 for (int i = 0; i < n; i++)
                 {
-                    ntempbufferlens[i] = cover_d(CommandFactory.readShort(@in));
+                    ntempbufferlens[i] = toSignedShort(CommandFactory.readShort(@in));
                 }
                 for (int i = 0; i < n; i++)
                 {
@@ -362,13 +361,13 @@ namespace JalveRen
                 byte[] ntempbuffer = new byte[lens3];
                 if (ntempbuffer.Length > 0)
                 {
-                    read_a(@in, ntempbuffer, lens3);
+                    readFully(@in, ntempbuffer, lens3);
                 }
                 int lens1 = CommandFactory.readShort(@in);
                 recordtrunkOut.dbbuffer = new byte[lens1];
                 if (recordtrunkOut.dbbuffer.Length > 0)
                 {
-                    read_a(@in, recordtrunkOut.dbbuffer, lens1);
+                    readFully(@in, recordtrunkOut.dbbuffer, lens1);
                 }
                 recordtrunkOut.relatevalue = CommandFactory.readString(@in);
                 recordtrunkOut.dbstatus = CommandFactory.readShort(@in);
@@ -385,7 +384,7 @@ namespace JalveRen
                 // read, because setElementAt compares against it.
                 for (int i = 0; i < n; i++)
                 {
-                    recordtrunkOut.setElementAt(recordtrunkOut.get_byteval_from_d(ntempbuffer, ntempbufferlens, i), i);
+                    recordtrunkOut.setElementAt(recordtrunkOut.getFieldValue(ntempbuffer, ntempbufferlens, i), i);
                 }
             }
             return recordtrunkOut;
@@ -410,11 +409,11 @@ namespace JalveRen
 			// Cut to 32767 characters; the GBK byte length can still be larger.
 			if (o.Length > 32767)
 			{
-				o = o.Substring(0, (32767) - (0));
+				o = o.Substring(0, 32767);
 			}
             // A value equal to the database value removes its overlay entry, so the record counts
             // as unchanged for that field.
-            if (get_byteval_from_d(dbbuffer, dbbufferlens, index).Equals(o))
+            if (getFieldValue(dbbuffer, dbbufferlens, index).Equals(o))
 			{
                 //新的值与旧的值相同,为了保持性能
                 if (itemvalues != null)
@@ -440,23 +439,23 @@ namespace JalveRen
         /// <summary>
         /// Keeps the low 16 bits; for example 0xFFFF becomes -1.
         /// </summary>
-        private static short cover_d(int n)
+        private static short toSignedShort(int n)
 		{
             n = n & 0xffff;
             return ((short)n);
         }
 
 		/// <summary>
-		/// Keeps the low and the high byte of the length, as cover_d reads them back.
+		/// Keeps the low and the high byte of the length, as toSignedShort reads them back.
 		/// </summary>
-		private static int cover_d1(int n)
+		private static int toUnsignedShort(int n)
 		{
-			return (n & 0xff) | (((int)n) & 0xff00); //高位补位
+			return (n & 0xff) | (n & 0xff00); //高位补位
 		}
 		/// <summary>
 		/// Keeps reading until n bytes arrive and throws if the stream ends early.
 		/// </summary>
-		private static void read_a(System.IO.Stream inputStream, byte[] array, int n)
+		private static void readFully(System.IO.Stream inputStream, byte[] array, int n)
 		{
 			int bytes_read = 0;
 			int read_adding = 0;
@@ -478,10 +477,10 @@ namespace JalveRen
         /// Sum of the positive lengths only; negative lengths stand for unread fields that take no
         /// bytes.
         /// </summary>
-        private int get_lens(int[] array)
+        private int sumLengths(int[] lens)
         {
             int r = 0;
-            foreach (int x in array)
+            foreach (int x in lens)
             {
                 if (x > 0)
                 {
@@ -493,16 +492,16 @@ namespace JalveRen
         /// <summary>
         /// Null when the index is past the last field or the bytes cannot be decoded.
         /// </summary>
-        private string get_byteval_from_d(byte[] array, int[] array2, int n)
+        private string getFieldValue(byte[] buffer, int[] lens, int n)
 		{
-            Arrayposlen apl = get_location(array2, n);
+            Arrayposlen apl = getFieldLocation(lens, n);
             if (apl.startindex < 0)
             {
                 return null;
             }
             try
             {
-                return System.Text.Encoding.GetEncoding("gbk").GetString(array, apl.startindex, apl.len);
+                return System.Text.Encoding.GetEncoding("gbk").GetString(buffer, apl.startindex, apl.len);
             }
             catch (System.Exception)
             {
@@ -513,10 +512,10 @@ namespace JalveRen
         /// Start is the sum of the positive lengths before n; for lengths {3,-1,2} and n=2 the
         /// start is 3 and the length 2. Past the end both are -1.
         /// </summary>
-        private Arrayposlen get_location(int[] array, int n)
+        private Arrayposlen getFieldLocation(int[] lens, int n)
         {
             Arrayposlen r = new Arrayposlen();
-            if (n > array.Length - 1)
+            if (n > lens.Length - 1)
             {
                 r.len = -1;
                 r.startindex = -1;
@@ -524,14 +523,14 @@ namespace JalveRen
             }
             for (int i = 0; i < n; i++)
             {
-                if (array[i] > 0)
+                if (lens[i] > 0)
                 {
-                    r.startindex += array[i];
+                    r.startindex += lens[i];
                 }
             }
-            if (array[n] >= 0)
+            if (lens[n] >= 0)
             {
-                r.len = array[n];
+                r.len = lens[n];
             }
             else
             {
@@ -543,9 +542,9 @@ namespace JalveRen
         /// Puts s in place of field n and returns a new buffer; the length array is changed in
         /// place.
         /// </summary>
-        private byte[] set_new_d(byte[] array, int[] array2, int n, string s)
+        private byte[] replaceField(byte[] buffer, int[] lens, int n, string s)
         {
-            Arrayposlen apl = get_location(array2, n);
+            Arrayposlen apl = getFieldLocation(lens, n);
             int start;
             int end;
             //如果小于0，表示没有读出来，复制的是零字节
@@ -558,23 +557,23 @@ namespace JalveRen
             {
                 // Without a valid location, start is set to the end of the buffer and nothing is
                 // overwritten.
-                end = start = array.Length; //复制零字节
+                end = start = buffer.Length; //复制零字节
             }
             int lend = 0;
-            for (int i = n + 1; i < array2.Length; i++)
+            for (int i = n + 1; i < lens.Length; i++)
             {
-                if (array2[i] > 0)
+                if (lens[i] > 0)
                 {
-                    lend += array2[i];
+                    lend += lens[i];
                 }
             }
             byte[] valarray = get_byte(s);
-            array2[n] = valarray.Length;
+            lens[n] = valarray.Length;
             byte[] result = new byte[start + valarray.Length + lend];
             int point = 0;
             if (start > 0)
             {
-                Array.Copy(array, 0, result, 0, start);
+                Array.Copy(buffer, 0, result, 0, start);
             }
             int point1 = point + start;
             Array.Copy(valarray, 0, result, point1, valarray.Length);
@@ -583,7 +582,7 @@ namespace JalveRen
             {
                 // Bytes after the old field are copied from its old end, so fields after n keep
                 // their content.
-                Array.Copy(array, end, result, point2, lend);
+                Array.Copy(buffer, end, result, point2, lend);
             }
             return result;
         }
@@ -596,7 +595,7 @@ namespace JalveRen
             }
             catch (System.Exception)
             {
-                // Null here reaches callers and makes set_new_d throw on Length.
+                // Null here reaches callers and makes replaceField throw on Length.
                 return null;
             }
             int l = bytes.Length;
@@ -615,7 +614,7 @@ namespace JalveRen
 			{
 				v = "";
 			} //记录的值暂时不允许没有值
-            dbbuffer = set_new_d(dbbuffer, dbbufferlens, i, v);
+            dbbuffer = replaceField(dbbuffer, dbbufferlens, i, v);
 			setElementAt(v, i);
 		}
 
@@ -626,7 +625,7 @@ namespace JalveRen
 		/// <returns> dbvalue </returns>
 		public string getdbValueAt(int i)
 		{
-			return get_byteval_from_d(dbbuffer, dbbufferlens, i);
+			return getFieldValue(dbbuffer, dbbufferlens, i);
 		}
 
         public void setValueAt(int col, string value)
