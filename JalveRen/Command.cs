@@ -270,8 +270,8 @@ namespace JalveRen
 
 		/// <summary>
 		/// The first string is either a version tag or, in the oldest layout, the activeopid
-		/// itself. Tags comparing at or below "version2" go to readData_b, and later ones such as
-		/// "version3" go to readData_c. The tag is kept and written back by writeData.
+		/// itself. Tags comparing at or below "version2" go to readDataOldv2, and later ones such as
+		/// "version3" go to readDataV3. The tag is kept and written back by writeData.
 		/// </summary>
 		public void readData(System.IO.Stream @in)
       {
@@ -281,17 +281,17 @@ namespace JalveRen
 				this.version = versiontag;
 				if (version.CompareTo("version2") <= 0)
 				{
-					readData_b(@in);
+					readDataOldv2(@in);
 				}
 				else
 				{
-                readData_c(@in);
+                readDataV3(@in);
 				}
 			}
 			else
 			{
 				activeopid = versiontag;
-				readData_a(@in);
+				readDataUntagged(@in);
 			}
 		}
 
@@ -299,7 +299,7 @@ namespace JalveRen
 		/// Oldest layout: auth string, count, commands. No context map is read, so maps keeps
 		/// whatever it held.
 		/// </summary>
-		public void readData_a(System.IO.Stream @in)
+		public void readDataUntagged(System.IO.Stream @in)
 		{
 			authstring = CommandFactory.readString(@in);
 
@@ -316,7 +316,7 @@ namespace JalveRen
 		/// since the Dictionary indexer throws KeyNotFoundException on a missing key. Commands are
 		/// read with readCommandOldv2.
 		/// </summary>
-		public void readData_b(System.IO.Stream inputStream)
+		public void readDataOldv2(System.IO.Stream inputStream)
 		{
 			authstring = CommandFactory.readString(inputStream);
 			maps.Clear();
@@ -341,7 +341,7 @@ namespace JalveRen
 
 
 		/// <summary>
-		/// Writes the layout read by readData_b and readData_c. activeopid and remoteip go first in
+		/// Writes the layout read by readDataOldv2 and readDataV3. activeopid and remoteip go first in
 		/// the param command, followed by every context entry.
 		/// </summary>
 		public void writeData(System.IO.Stream @out)
@@ -471,9 +471,9 @@ namespace JalveRen
 		}
 
 		/// <summary>
-		/// Same as readData_b, except that commands are read with readCommand.
+		/// Same as readDataOldv2, except that commands are read with readCommand.
 		/// </summary>
-		public void readData_c(System.IO.Stream inputStream)
+		public void readDataV3(System.IO.Stream inputStream)
 		{
 			authstring = CommandFactory.readString(inputStream);
 			maps.Clear();
@@ -766,7 +766,7 @@ namespace JalveRen
 
 
 		/// <summary>
-		/// Dispatches the same command types as readCommand; used by readData_b.
+		/// Dispatches the same command types as readCommand; used by readDataOldv2.
 		/// </summary>
 		public static CommandBase readCommandOldv2(System.IO.Stream @in)
 		{
