@@ -222,7 +222,7 @@ namespace JalveRen
 					returncommand1 = (ParamCommand) response.commandAt(1);
 				}
 				//发送一个通知命令，明确表示我已经收到结束
-				GetData(_jobid);
+				sendQueryEnd(_jobid);
 				if (_isrun == false)
 				{
 					return null;
@@ -286,7 +286,7 @@ namespace JalveRen
 		/// <summary>
 		/// Sends the end-of-job request and does not wait for it; any failure is discarded.
 		/// </summary>
-		private void GetData(string jobid)
+		private void sendQueryEnd(string jobid)
 		{
 			System.Threading.Thread th = new System.Threading.Thread(() =>
 			{
@@ -362,7 +362,7 @@ namespace JalveRen
 		public void stopQuery()
 		{
 			_isrun = false;
-			GetData(_jobid);
+			sendQueryEnd(_jobid);
 			CallbakMsg("用户中止");
 			_lasterror = "用户中止";
 		}
