@@ -171,7 +171,6 @@ namespace JalveRen
                 return placepointid;
             }
             ClientRequest cr = new ClientRequest("npclient:getplacepointid");
-            SendHelper sh = new SendHelper();
             try
             {
                 ServerResponse sr = SendHelper.sendRequest(cr);
@@ -423,8 +422,8 @@ namespace JalveRen
             // Only string-valued params are written; any other value type is dropped and will be
             // missing after readData.
             Dictionary<string, object> optTmp = new Dictionary<string, object>();
-            foreach (string o in x.Keys) {
-                object obj = x[o];
+            foreach (string o in parammap.Keys) {
+                object obj = parammap[o];
                 if (obj is string) {
                     optTmp.Add(o, ((string) obj));
                 }
@@ -446,10 +445,10 @@ namespace JalveRen
             userid = CommandFactory.readString(@in);
             username = CommandFactory.readString(@in);
             authstring = CommandFactory.readString(@in);
-            string s1 = CommandFactory.readString(@in);
+            string logindatetimetext = CommandFactory.readString(@in);
             try
             {
-                logindatetime = long.Parse(s1);
+                logindatetime = long.Parse(logindatetimetext);
             } catch(Exception e) { }
             deptid = CommandFactory.readString(@in);
             deptname = CommandFactory.readString(@in);
@@ -462,10 +461,10 @@ namespace JalveRen
             sthouseid = CommandFactory.readString(@in);
             sthousename = CommandFactory.readString(@in);
             useday = CommandFactory.readShort(@in);
-            string s2 = CommandFactory.readString(@in);
+            string lastaccesstimetext = CommandFactory.readString(@in);
             try
             {
-                lastaccesstime = long.Parse(s2);
+                lastaccesstime = long.Parse(lastaccesstimetext);
             } catch(Exception e) {}
             entryid = CommandFactory.readString(@in);
             entryname = CommandFactory.readString(@in);
@@ -476,13 +475,13 @@ namespace JalveRen
                 remoteip = CommandFactory.readString(@in);
                 mac = CommandFactory.readString(@in);
                 activeopid = CommandFactory.readString(@in);
-                int c1 = CommandFactory.readShort(@in);
-                for (int i = 0; i < c1; i++) {
+                int paramcount = CommandFactory.readShort(@in);
+                for (int i = 0; i < paramcount; i++) {
                     String n = CommandFactory.readString(@in);
                     String v = CommandFactory.readString(@in);
-                    // Add throws on a name already in x, which ends the loop; reading into a fresh
+                    // Add throws on a name already in parammap, which ends the loop; reading into a fresh
                     // instance avoids that.
-                    x.Add(n, v);
+                    parammap.Add(n, v);
                 }
             } catch(Exception e) {
             }
@@ -510,16 +509,16 @@ namespace JalveRen
         /// Free-form params. putParam overwrites an existing name, and getParam returns null for an
         /// absent name.
         /// </summary>
-        private Dictionary<string, object> x = new Dictionary<string, object>();
+        private Dictionary<string, object> parammap = new Dictionary<string, object>();
         public void putParam(string paramname, object paramvalue)
         {
-            x[paramname] = paramvalue;
+            parammap[paramname] = paramvalue;
         }
 
         public object getParam(string paramname)
         {
             object value;
-            return x.TryGetValue(paramname, out value) ? value : null;
+            return parammap.TryGetValue(paramname, out value) ? value : null;
         }
 
         public string getMac()
