@@ -36,7 +36,7 @@ namespace JalveRen
         public static bool online = false;
         public static float transparent = 1f;
         public static string prodcontext = "npserver";
-        public static string a = "roueBluethemepack";
+        public static string themepack = "roueBluethemepack";
 
         public static string realsvripport = "";
         public static string loginwintitle = "PM系统登录";
