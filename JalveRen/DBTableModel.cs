@@ -213,9 +213,8 @@ namespace JalveRen
 			throw new Exception("严重错误DBTableModel的成员应该是RecordTrunk");
 		}
 
-		public string getColumnDBName(int colindex)
+		public string getColumnDBName(int column)
 		{
-			int column = colindex;
 			if (column < 0 || column > (displaycolumninfos.Count - 1))
 			{
 				return null;
@@ -225,9 +224,8 @@ namespace JalveRen
 		}
 
 
-		public string getColumnDBType(int colindex)
+		public string getColumnDBType(int column)
 		{
-			int column = colindex;
 			if (column < 0 || column > (displaycolumninfos.Count - 1))
 			{
 				return null;
@@ -365,7 +363,7 @@ namespace JalveRen
 		public void setDataVector(List<RecordTrunk> dataVector, List<string> columnIdentifiers)
 		{
 			this.recordtrunks = nonNullVector(dataVector);
-            this.columnIdentifiers = nonNullVector1(columnIdentifiers);
+            this.columnIdentifiers = nonNullVector(columnIdentifiers);
 		}
 
         private static List<RecordTrunk> nonNullVector(List<RecordTrunk> v)
@@ -377,7 +375,7 @@ namespace JalveRen
 			return v;
 		}
 
-        private static List<string> nonNullVector1(List<string> v)
+        private static List<string> nonNullVector(List<string> v)
         {
             if (v == null)
             {
@@ -867,28 +865,28 @@ namespace JalveRen
         public void bindMemds(DBTableModel dbmodel)
         {
             int mycolcount = this.getColumnCount();
-            int destclcount = dbmodel.getColumnCount();
+            int srccolcount = dbmodel.getColumnCount();
             ArrayList targetcolumns = new ArrayList();
-            for (int i = 0; i < destclcount; i++)
+            for (int i = 0; i < srccolcount; i++)
             {
-                string destcolname = dbmodel.getColumnDBName(i);
-                int targetcolindex = this.getColumnindex(destcolname);
+                string srccolname = dbmodel.getColumnDBName(i);
+                int targetcolindex = this.getColumnindex(srccolname);
                 targetcolumns.Add(targetcolindex);
             }
-            int[] tcols = new int[destclcount];
-            for (int i = 0; i < destclcount; i++)
+            int[] tcols = new int[srccolcount];
+            for (int i = 0; i < srccolcount; i++)
             {
                 tcols[i] = (int)targetcolumns[i];
             }
 
             IList<RecordTrunk> mydatas = this.getDataVector();
-            RecordTrunk destrec = null;
+            RecordTrunk srcrec = null;
             RecordTrunk targetrec = null;
             for (int i = 0; i < dbmodel.getRowCount(); i++)
             {
-                destrec = dbmodel.getRecordThunk(i);
+                srcrec = dbmodel.getRecordThunk(i);
                 targetrec = new RecordTrunk(mycolcount);
-                for (int j = 0; j < destclcount; j++)
+                for (int j = 0; j < srccolcount; j++)
                 {
                     int tcol = tcols[j];
                     if (tcol < 0)
@@ -896,11 +894,11 @@ namespace JalveRen
                         continue;
                     }
 
-                    targetrec.setElementAt(destrec.elementAt(j), tcol);
-                    targetrec.setdbValueAt(tcol, destrec.elementAt(j));
+                    targetrec.setElementAt(srcrec.elementAt(j), tcol);
+                    targetrec.setdbValueAt(tcol, srcrec.elementAt(j));
                 }
 
-                targetrec.setDbstatus(destrec.getDbstatus());
+                targetrec.setDbstatus(srcrec.getDbstatus());
 
                 mydatas.Add(targetrec);
             }
