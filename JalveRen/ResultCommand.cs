@@ -92,7 +92,7 @@ namespace JalveRen
            IEnumerator<RecordTrunk> enumerator = cmd.Lineresults.GetEnumerator();
            while (enumerator.MoveNext())
            {
-               RecordTrunk lr = (RecordTrunk)enumerator.Current;
+               RecordTrunk lr = enumerator.Current;
                addLineResult(lr);
            }
         }

@@ -46,19 +46,19 @@ namespace JalveRen
                 if (commandhead.commandtype.Equals("param"))
                 {
                     cmdbase = new ParamCommand(commandhead);
-                    ((ParamCommand)cmdbase).readData(@in);
+                    cmdbase.readData(@in);
                     vCommandBases.Add(cmdbase);
                 }
                 else if (commandhead.commandtype.Equals("string"))
                 {
                     cmdbase = new StringCommand(commandhead);
-                    ((StringCommand)cmdbase).readData(@in);
+                    cmdbase.readData(@in);
                     vCommandBases.Add(cmdbase);
                 }
                 else if (commandhead.commandtype.Equals("sql"))
                 {
                     cmdbase = new SqlCommand(commandhead);
-                    ((SqlCommand)cmdbase).readData(@in);
+                    cmdbase.readData(@in);
                     vCommandBases.Add(cmdbase);
                 }
                 else if (commandhead.commandtype.Equals("data"))
@@ -70,13 +70,13 @@ namespace JalveRen
                 else if (commandhead.commandtype.Equals("result"))
                 {
                     cmdbase = new ResultCommand(commandhead);
-                    ((ResultCommand)cmdbase).readData(@in);
+                    cmdbase.readData(@in);
                     vCommandBases.Add(cmdbase);
                 }
                 else if (commandhead.commandtype.Equals("binaryfile"))
                 {
                     cmdbase = new BinfileCommand(commandhead);
-                    ((BinfileCommand)cmdbase).readData(@in);
+                    cmdbase.readData(@in);
                     vCommandBases.Add(cmdbase);
                 }
                 else
@@ -94,7 +94,7 @@ namespace JalveRen
             IEnumerator<CommandBase> cmdbasesiter = vCommandBases.GetEnumerator();
             while (cmdbasesiter.MoveNext())
             {
-                CommandBase cmdbase = (CommandBase)cmdbasesiter.Current;
+                CommandBase cmdbase = cmdbasesiter.Current;
                 if (cmdbase == null)
                 {
                     return;
