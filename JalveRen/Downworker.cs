@@ -9,17 +9,17 @@ namespace JalveRen
 	/// </summary>
 	public class Downworker
 	{
-		private object _o;
+		private object _statuslock;
 		private bool downok;
 		private int status;
 		private string filename;
 		private string opid;
 		private Exception downex;
 		private Zxzipdownloader _downloader;
-		public Downworker(string opid, object o, Zxzipdownloader downloader)
+		public Downworker(string opid, object statuslock, Zxzipdownloader downloader)
 		{
 			this.opid = opid;
-			_o = o;
+			_statuslock = statuslock;
 			_downloader = downloader;
 		}
 
@@ -41,9 +41,9 @@ namespace JalveRen
 				status = 2;
 			}
 			// 通知线程数据已经下载完成或下载失败
-			lock (_o)
+			lock (_statuslock)
 			{
-				System.Threading.Monitor.PulseAll(_o);
+				System.Threading.Monitor.PulseAll(_statuslock);
 			}
 		}
 

@@ -4,14 +4,14 @@ using System.Threading;
 namespace JalveRen
 {
     /// <summary>
-    /// Runs one Downworker per instance and waits on the shared lock g for it to finish.
+    /// Runs one Downworker per instance and waits on the shared lock statuslock for it to finish.
     /// </summary>
     public class Zxzipdownloader
     {
 
         private Downworker worker;
         private String opid = "";
-        private object g = new object();
+        private object statuslock = new object();
         /// <summary>
         /// Wait timeout in milliseconds, so each wait is 100 seconds.
         /// </summary>
@@ -20,20 +20,20 @@ namespace JalveRen
         public Zxzipdownloader(String opid)
         {
             this.opid = opid;
-            this.worker = new Downworker(this.opid, this.g, this);
+            this.worker = new Downworker(this.opid, this.statuslock, this);
         }
 
         public bool Down()
         {
             System.Console.WriteLine("开始下载opid=" + opid + "的专项");
-            // The thread starts while g is held, so a notification from the worker cannot be lost
+            // The thread starts while statuslock is held, so a notification from the worker cannot be lost
             // before Wait begins.
-            lock (g)
+            lock (statuslock)
             {
                 Thread t = new Thread(new ThreadStart(worker.run));
                 t.Start();
   
-                System.Threading.Monitor.Wait(g, sleeptime);
+                System.Threading.Monitor.Wait(statuslock, sleeptime);
                 System.Console.WriteLine("下载opid=" + opid + "的专项结束");
 
                 int rs = worker.getDownStatus();
@@ -41,8 +41,8 @@ namespace JalveRen
                 if (rs == 1)
                 {
                     // 下载成功
-                    string x = worker.getFileName();
-                    if (x!=null && x.Length > 0)
+                    string filename = worker.getFileName();
+                    if (filename!=null && filename.Length > 0)
                     {
                         return true;
                     }
@@ -52,18 +52,18 @@ namespace JalveRen
             // 等待更久
             for (int i = 0; i < 100; i++)
             {
-                lock (g)
+                lock (statuslock)
                 {
                     // A worker that ended before this lock was taken has already pulsed.
                     if (worker.getDownStatus() == 0)
                     {
-                        Monitor.Wait(g, sleeptime);
+                        Monitor.Wait(statuslock, sleeptime);
                     }
                     int rs = worker.getDownStatus();
                     if (rs == 1)
                     {
-                        string x = worker.getFileName();
-                        if (x!=null && x.Length > 0)
+                        string filename = worker.getFileName();
+                        if (filename!=null && filename.Length > 0)
                         {
                            return true;
                         }
