@@ -94,7 +94,7 @@ namespace JalveRen
         public void checksendDeletemsg(Sendworker sendworker)
         {
 
-            int flag = 0;
+            int othersending = 0;
             lock (StatusLock)
             {
                 for (int i = 0; i < sendworkers.Length; i++)
@@ -102,11 +102,11 @@ namespace JalveRen
                     if (sendworkers[i] != sendworker && sendworkers[i].isSending())
                     {
                         Console.WriteLine("workers i="+i+"正在发送，不能发送删除缓存");
-                        flag = 1;
+                        othersending = 1;
                         break;
                     }
                 }
-                if (flag > 0)
+                if (othersending > 0)
                 {
                     Console.WriteLine("不能发送删除缓存");
                     return;
