@@ -11,9 +11,9 @@ namespace JalveRen
     public abstract class CommandBase
 	{
 		public CommandHead commandhead;
-		public abstract void writeData(System.IO.Stream paramOutputStream);
+		public abstract void writeData(System.IO.Stream @out);
 
-		public abstract void readData(System.IO.Stream paramInputStream);
+		public abstract void readData(System.IO.Stream @in);
 
 		public abstract void free();
 

@@ -13,9 +13,9 @@ namespace JalveRen
         private DBTableModel _model = null;
         private string poolname;
 
-        public DBTableModelThread(string paramString,DBTableModel model)
+        public DBTableModelThread(string connectpoolname,DBTableModel model)
         {
-            poolname = paramString;
+            poolname = connectpoolname;
             _model = model;
         }
 

@@ -112,7 +112,7 @@ namespace JalveRen
             }
 
         }
-        public ServerResponse submitRequest(string serverurl, ClientRequest paramClientRequest)
+        public ServerResponse submitRequest(string serverurl, ClientRequest clientrequest)
         {
             string requestUrl = serverurl;
 
@@ -127,7 +127,7 @@ namespace JalveRen
                 long t0 = DateTimeHelperClass.CurrentUnixTimeMillis();
                 MemoryStream memorystream = new MemoryStream();
 
-                paramClientRequest.writeData(memorystream);
+                clientrequest.writeData(memorystream);
 
                 byte[] reqbody = memorystream.ToArray();
 
@@ -306,7 +306,7 @@ namespace JalveRen
         {
             return Sendworker.reqcount.Get();
         }
-        private static void appendMessage(String paramString)
+        private static void appendMessage(String message)
         {
             lock (typeof(Sendworker))
             {
@@ -314,7 +314,7 @@ namespace JalveRen
                 {
                     msgBuffer.Append(":");
                 }
-                msgBuffer.Append(paramString);
+                msgBuffer.Append(message);
             }
         }
         private static String takeMessages()
