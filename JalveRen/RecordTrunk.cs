@@ -256,17 +256,17 @@ namespace JalveRen
                 {
                     CommandFactory.writeShort(this.dbbufferlens[i], @out);
                 }
-                int lens2 = sumLengths(ntempbufferlens);
-                CommandFactory.writeShort(lens2, @out);
-                if (lens2 > 0)
+                int tempbytes = sumLengths(ntempbufferlens);
+                CommandFactory.writeShort(tempbytes, @out);
+                if (tempbytes > 0)
                 {
-                    @out.Write(ntempbuffer, 0, lens2);
+                    @out.Write(ntempbuffer, 0, tempbytes);
                 }
-                int lens1 = sumLengths(this.dbbufferlens);
-                CommandFactory.writeShort(lens1, @out);
-                if (lens1 > 0)
+                int dbbytes = sumLengths(this.dbbufferlens);
+                CommandFactory.writeShort(dbbytes, @out);
+                if (dbbytes > 0)
                 {
-                    @out.Write(this.dbbuffer, 0, lens1);
+                    @out.Write(this.dbbuffer, 0, dbbytes);
                 }
                 CommandFactory.writeString(this.relatevalue, @out);
                 CommandFactory.writeShort(this.dbstatus, @out);
@@ -312,9 +312,9 @@ namespace JalveRen
                     for (int i = 0; i < itemvaluesize; i++)
                     {
                         int index = CommandFactory.readShort(@in);
-                        int lens2 = CommandFactory.readShort(@in);
-                        byte[] buffer = new byte[lens2];
-                        readFully(@in, buffer, lens2);
+                        int valuelen = CommandFactory.readShort(@in);
+                        byte[] buffer = new byte[valuelen];
+                        readFully(@in, buffer, valuelen);
                         recordtrunkOut.itemvalues.Add(index, buffer);
                     }
                 }
@@ -357,17 +357,17 @@ namespace JalveRen
                 {
                     recordtrunkOut.dbbufferlens[i] = CommandFactory.readShort(@in);
                 }
-                int lens3 = CommandFactory.readShort(@in);
-                byte[] ntempbuffer = new byte[lens3];
+                int tempbytes = CommandFactory.readShort(@in);
+                byte[] ntempbuffer = new byte[tempbytes];
                 if (ntempbuffer.Length > 0)
                 {
-                    readFully(@in, ntempbuffer, lens3);
+                    readFully(@in, ntempbuffer, tempbytes);
                 }
-                int lens1 = CommandFactory.readShort(@in);
-                recordtrunkOut.dbbuffer = new byte[lens1];
+                int dbbytes = CommandFactory.readShort(@in);
+                recordtrunkOut.dbbuffer = new byte[dbbytes];
                 if (recordtrunkOut.dbbuffer.Length > 0)
                 {
-                    readFully(@in, recordtrunkOut.dbbuffer, lens1);
+                    readFully(@in, recordtrunkOut.dbbuffer, dbbytes);
                 }
                 recordtrunkOut.relatevalue = CommandFactory.readString(@in);
                 recordtrunkOut.dbstatus = CommandFactory.readShort(@in);
