@@ -930,7 +930,7 @@ namespace JalveRen
 		{
 		}
 
-		public void writeOldDataV2(System.IO.Stream @in)
+		public void writeOldDataV2(System.IO.Stream @out)
 		{
 		}
 
