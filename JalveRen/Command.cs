@@ -188,32 +188,32 @@ namespace JalveRen
 		/// </summary>
 		public ClientRequest(String command)
 		{
-			String auth = JalveRen.RemoteConnector.Threadauthstring;
+			String auth = RemoteConnector.Threadauthstring;
             if (!ReferenceEquals(auth, null) && auth.Length > 0)
 			{
 				authstring = auth;
 			}
 			else
 			{
-				authstring = JalveRen.RemoteConnector.getAuthstring();
+				authstring = RemoteConnector.getAuthstring();
 			}
 			addCommand(new StringCommand(command));
-			activeopid = JalveRen.RemoteConnector.getActiveopid();
+			activeopid = RemoteConnector.getActiveopid();
 			genMsgid();
 		}
 
 		public ClientRequest()
 		{
-			String auth = JalveRen.RemoteConnector.Threadauthstring;
+			String auth = RemoteConnector.Threadauthstring;
             if (!ReferenceEquals(auth, null) && auth.Length > 0)
 			{
 				authstring = auth;
 			}
 			else
 			{
-				authstring = JalveRen.RemoteConnector.getAuthstring();
+				authstring = RemoteConnector.getAuthstring();
 			}
-			activeopid = JalveRen.RemoteConnector.getActiveopid();
+			activeopid = RemoteConnector.getActiveopid();
 			putContextvalue("npversion", DefaultNPParam.npversion);
 			genMsgid();
 		}

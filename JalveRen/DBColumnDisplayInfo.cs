@@ -431,7 +431,7 @@ namespace JalveRen
 				value = value.Replace(",", "");
 				if (this.displayformat != null && this.displayformat.Length > 0)
 				{
-					return string.Format("{0:" + this.displayformat + "}", JalveRen.DecimalHelper.toDec(value));
+					return string.Format("{0:" + this.displayformat + "}", DecimalHelper.toDec(value));
 				}
 				// Scale 0 returns the comma-stripped text as is. A positive scale gives fixed
 				// decimals, e.g. scale 2 turns "1,234.5" into "1234.50". A conversion failure
@@ -445,7 +445,7 @@ namespace JalveRen
 					value = value.Replace(",", "");
 					if (this.getNumberscale() > 0)
 					{
-						value = JalveRen.DecimalHelper.toDec(value).ToString("F" + this.getNumberscale());
+						value = DecimalHelper.toDec(value).ToString("F" + this.getNumberscale());
 					}
 					return value;
 				}
