@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
-using JalveRen;
 
 namespace JalveRen
 {
@@ -92,7 +91,7 @@ namespace JalveRen
            IEnumerator<RecordTrunk> enumerator = cmd.Lineresults.GetEnumerator();
            while (enumerator.MoveNext())
            {
-               RecordTrunk lr = (RecordTrunk)enumerator.Current;
+               RecordTrunk lr = enumerator.Current;
                addLineResult(lr);
            }
         }
