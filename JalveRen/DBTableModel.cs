@@ -425,7 +425,7 @@ namespace JalveRen
                 dbvalue = "";
             }
             setValueAt(value, row, col);
-            if (dbstatus == 0)
+            if (dbstatus == RecordTrunk.DBSTATUS_SAVED)
             {
                 if (coltype.Equals("number", System.StringComparison.OrdinalIgnoreCase))
                 {
@@ -519,7 +519,7 @@ namespace JalveRen
             {
                 RecordTrunk tmp = getRecordThunk(i);
                 int status = tmp.getDbstatus();
-                if (status != 0)
+                if (status != RecordTrunk.DBSTATUS_SAVED)
                 {
                     ret.addRecord(tmp);
                 }
@@ -568,7 +568,7 @@ namespace JalveRen
 		public void undo(int row)
 		{
 			RecordTrunk recordthunk = getRecordThunk(row);
-			if (recordthunk.getDbstatus() == 1)
+			if (recordthunk.getDbstatus() == RecordTrunk.DBSTATUS_NEW)
 			{
 				getDataVector().RemoveAt(row);
 				return;
@@ -578,7 +578,7 @@ namespace JalveRen
 			{
 				recordthunk.setValueAt(i, recordthunk.getdbValueAt(i));
 			}
-            recordthunk.setDbstatus(0);
+            recordthunk.setDbstatus(RecordTrunk.DBSTATUS_SAVED);
             recordthunk.setSaveresult(0,"");
 		}
 
