@@ -1,6 +1,6 @@
 namespace com.tools
 {
-	using global::System;
+	using System;
 
 	/// <summary>
 	/// Base64 text of bytes, as DesUitls hands ciphertext on.
