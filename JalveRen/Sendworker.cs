@@ -177,7 +177,8 @@ namespace JalveRen
                         tmpreadstream.Close();
                         respstream.Close();
                     }
-                }        long size = body.Length;
+                }
+                long size = body.Length;
 
                 byte[] bodyDecompress;
                 {

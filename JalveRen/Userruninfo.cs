@@ -425,7 +425,7 @@ namespace JalveRen
             foreach (string o in parammap.Keys) {
                 object obj = parammap[o];
                 if (obj is string) {
-                    optTmp.Add(o, ((string) obj));
+                    optTmp.Add(o, obj);
                 }
             }
             CommandFactory.writeShort(optTmp.Count, @out);
