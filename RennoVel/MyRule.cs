@@ -10,11 +10,3 @@ namespace RennoVel
         public string RuleValue { get; set; }
     }
 }
-
-// Selvatec 引用此命名空间; 没有类型的命名空间不会写进程序集,故留一个内部类
-namespace RennoVel.Controls
-{
-    internal static class NamespaceHolder
-    {
-    }
-}

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using JalveRen;
-using RennoVel.Controls;
 using RennoVel;
 
 namespace Selvatec
