@@ -106,31 +106,28 @@ namespace JalveRen
             return returnBytes;
 
         }  
-	 public static string Des(string paramString)
+	 public static string Des(string hexString)
         {
             string scriptPassword = PubScriptPaswd;
             try
             {
    //待加密密码数组
-                byte[] rgbKey = new byte[8];
+                byte[] plain = new byte[8];
 
                 int i;
                 for (i = 0; i < 8; i++)
                 {
-                    rgbKey[i]=Convert.ToByte(paramString.Substring(i*2,2),16);
+                    plain[i]=Convert.ToByte(hexString.Substring(i*2,2),16);
                 }
                 //密钥
-                byte[] rgbIV =strToToHexByte(scriptPassword);
+                byte[] key =strToToHexByte(scriptPassword);
                 DES dCSP = new DESCryptoServiceProvider();
                 dCSP.Mode =System.Security.Cryptography.CipherMode.ECB;
-                dCSP.Key = rgbIV;
-                byte[] dataToEncrypt = rgbKey;
+                dCSP.Key = key;
                 ICryptoTransform encryptor = dCSP.CreateEncryptor();
-                byte[] resultsByte = encryptor.TransformFinalBlock(dataToEncrypt, 0, dataToEncrypt.Length);
+                byte[] resultsByte = encryptor.TransformFinalBlock(plain, 0, plain.Length);
 
-                string s = "";
-                s = Convert.ToBase64String(resultsByte);
-                return s;
+                return Convert.ToBase64String(resultsByte);
             }
             catch (Exception e)
             {
